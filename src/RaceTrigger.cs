@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class RaceTrigger : MonoBehaviour
+{
+	 public bool FinishTrigger;
+
+     void Awake()
+	 {
+		 
+	 }
+ 
+     /// <summary>
+     /// Uses the root object so hits on child colliders count for the whole car; other tags are
+     /// ignored.
+     /// </summary>
+     void OnTriggerEnter(Collider other)
+	 {
+		GameObject other_go = other.transform.root.gameObject;
+		if(other_go.tag != "Player" && other_go.tag != "Enemy") return;
+		
+		// Handled by RaceTriggers on the track root.
+		if(FinishTrigger) transform.root.SendMessage("OnFinishTrigger", other_go);
+		else transform.root.SendMessage("OnInterimTrigger", other_go);		
+	 }
+}

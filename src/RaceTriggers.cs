@@ -1,0 +1,59 @@
+using UnityEngine;
+using System.Collections.Generic;
+using Holoville.HOTween;
+
+public class RaceTriggers : MonoBehaviour
+{
+	 private RaceTrigger[] triggers;
+     /// <summary>
+     /// Static, so Start must reset it each race.
+     /// </summary>
+     private static bool playerFinished = false;
+     private List<string> carNames = new List<string>(5);
+ 
+     void Start()
+	 {
+         carNames.Clear();
+         playerFinished = false;
+		 triggers = transform.GetComponentsInChildren<RaceTrigger>();
+		 
+		 #region DebugCheckMissingObjects
+		 if(DT.ObjectsIsNull(this, triggers, "RaceTrigger[]", "triggers")) 
+		 {
+			 return;
+		 }	
+		 #endregion		
+	 }
+
+     /// <summary>
+     /// The player is handled once; for any other tagged car each name counts only once toward
+     /// carsOnFinish, so rival names must be unique.
+     /// </summary>
+     void OnFinishTrigger(GameObject obj)
+	 {	 
+         if (obj.tag == "Player" && !playerFinished)
+		 {
+             playerFinished = true;
+             // Silences and stops player control but leaves physics on, with drag to slow the car
+             // to rest.
+             obj.GetComponent<AudioSource>().volume = 0;
+             obj.GetComponent<CarSS>().SkidAudioSource.volume = 0;
+             obj.GetComponent<CarSS>().enabled = false;
+			 obj.GetComponent<Rigidbody>().drag = 1;
+			 Finish.instance.ShowFinish(GameManager.tutorialStatus);
+             Bonus.CanCreateUpgradeBonusBtn = true;
+         }
+         else
+         {  
+             if (carNames.Contains(obj.name)) 
+                 return;
+             
+             // Rival engine sound fades over 5 seconds rather than cutting off.
+             HOTween.To(obj.GetComponent<AudioSource>(), 5, "volume", 0);
+           	obj.GetComponent<CarSSAI>().enabled = false;
+           	obj.GetComponent<Rigidbody>().drag = 2;
+             carNames.Add(obj.name);
+             GameManager.carsOnFinish ++;
+         }
+     }
+}
