@@ -4,7 +4,7 @@ using UnityEngine;
 /// Chase camera: an intro fly through fixed points, then following the car with auto zoom, reverse
 /// view, steering roll and a field-of-view shake.
 /// </summary>
-public class CameraFollowSharp : MonoBehaviour
+public class CameraFollow : MonoBehaviour
 {
 
     GameObject player;
@@ -41,10 +41,13 @@ public class CameraFollowSharp : MonoBehaviour
     Vector3 [] CameraStartPoints = new Vector3[6]; 
 
     public static bool PushBackBtn;
+    // The Options "camera rotate" choice: whether the steering input rolls the chase view.
+    public static bool isCameraShiftAllowed = true;
 
     void Awake()
     {
         cam = transform;
+        isCameraShiftAllowed = PlayerPrefs.GetInt("CamControl", 1) != 0;
     }
 
 
@@ -87,7 +90,7 @@ public class CameraFollowSharp : MonoBehaviour
             }
 
         } else {
-            if(CameraFollowSharp.start_view) {
+            if(CameraFollow.start_view) {
                 CameraStartMoving();
             } else {
                 /* get speed from car*/
@@ -109,7 +112,7 @@ public class CameraFollowSharp : MonoBehaviour
                     // The camera only turns to face the car when it moves backwards (over 90.1°
                     // from forward) with the back button held, and only on the ground above 0.5
                     // speed.
-                    if(angle > 90.1f && CameraFollowSharp.PushBackBtn) direction = false;
+                    if(angle > 90.1f && CameraFollow.PushBackBtn) direction = false;
                     else direction = true;
                 }
 
@@ -176,7 +179,7 @@ public class CameraFollowSharp : MonoBehaviour
 
                 //dopolnitelnoe smeshenie kamery v zavisimosti ot povorota rulja
                 float angle_x = 0.0f;
-                if(controlType == 0) {
+                if(controlType == 0 && isCameraShiftAllowed) {
                     // Roll uses the average of the last 10 steering inputs; a full input of 1
                     // gives a roll of −45°, wrapped into 0–360.
                     float hor_sum = 0.0f;
@@ -244,7 +247,7 @@ public class CameraFollowSharp : MonoBehaviour
             cur_start_point = cur_start_point + 2;
 
             if(cur_start_point >= 6) {
-                CameraFollowSharp.start_view = false;
+                CameraFollow.start_view = false;
                 return;
             } else {
                 cam.position = CameraStartPoints[cur_start_point];

@@ -257,7 +257,7 @@ public class Finish : GUIPanel
                     RewardType rt = rInfo.objective.rewardTypes[i];
                     switch (rt) 
 				    {
-					    case RewardType.Credits:
+					    case RewardType.Cash:
 						    // Full reward when this race raised the star count, a quarter
 						    // otherwise; integer division, so a reward of 10 gives 2.
 						    money += objectiveMoney ? rInfo.objective.rewards[i] : rInfo.objective.rewards[i] / 4;
@@ -474,7 +474,7 @@ public class Finish : GUIPanel
                     RewardType rt = rInfo.objective.rewardTypes[i];
                     switch (rt) 
 				    {
-					    case RewardType.Credits:
+					    case RewardType.Cash:
 						    // Full objective reward until the stored stars reach the maximum, then
 						    // a quarter.
 						    totalMoney += rInfo.stars < maxStars ? rInfo.objective.rewards[i] : rInfo.objective.rewards[i] / 4;

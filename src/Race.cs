@@ -121,9 +121,9 @@ public class Race : GUIPanel {
 			Utils.colorNameText : Utils.colorTransparent;
 		driftTargetValueLabel.color = UserData.currentMode == RaceMode.Drift ? 
 			Utils.colorValueText : Utils.colorTransparent;
-		positionNameLabel.color = UserData.currentMode == RaceMode.Place ? 
+		positionNameLabel.color = UserData.currentMode == RaceMode.Sprint ? 
 			Utils.colorNameText : Utils.colorTransparent;
-		positionValueLabel.color = UserData.currentMode == RaceMode.Place ? 
+		positionValueLabel.color = UserData.currentMode == RaceMode.Sprint ? 
 			Utils.colorValueText : Utils.colorTransparent;
 		speedNameLabel.color = Utils.colorNameText;
 		speedValueLabel.color = Utils.colorValueText;
@@ -183,11 +183,11 @@ public class Race : GUIPanel {
 		// Slot 0 holds the player's body and the enemies follow in tag-search order. If no Player
 		// object is found, indexing playerCarGOs[0] throws after the error is logged.
 		fixedCars = new Rigidbody[enemyCarGOs.Length+1];
-		fixedCars[0] = DT.FindComponentInObject<Rigidbody>(playerCarGOs[0].transform);
+		fixedCars[0] = DT.FindComponentInObject<Rigidbody>(playerCarGOs[0].transform, "");
 
 		for(int i = 0; i < enemyCarGOs.Length; i++)
 		{
-			Rigidbody enemyCarR = DT.FindComponentInObject<Rigidbody>(enemyCarGOs[i].transform);
+			Rigidbody enemyCarR = DT.FindComponentInObject<Rigidbody>(enemyCarGOs[i].transform, "");
 			fixedCars[i+1] = enemyCarR;
 		}
 		PanelChanger.currentPanelType = PanelType;

@@ -23,7 +23,7 @@ public class RaceObjectives
     /// <summary>
     /// Returns this so objectives and rewards can be chained.
     /// </summary>
-    public RaceObjectives AddObjective(ObjectiveType _type, float _value)
+    public RaceObjectives AddObjective(ObjectiveType _type, float _value = -1)
     {
         types.Add(_type);
         values.Add(_value);

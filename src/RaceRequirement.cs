@@ -24,7 +24,7 @@ public class RaceRequirement
 	public static Dictionary<RaceMode, List<List<string>>> TrackRequirements = new Dictionary<RaceMode, List<List<string>>>
 	{
 		{ 
-			RaceMode.Points, new List<List<string>>
+			RaceMode.Sprint, new List<List<string>>
 			{
 				new List<string>
 				{
@@ -41,7 +41,7 @@ public class RaceRequirement
 			}
 		},
 		{ 
-			RaceMode.Time, new List<List<string>>
+			RaceMode.Drift, new List<List<string>>
 			{
 				new List<string>
 				{
@@ -58,7 +58,7 @@ public class RaceRequirement
 			}
 		},
 		{ 
-			RaceMode.Elimination, new List<List<string>>
+			RaceMode.Time, new List<List<string>>
 			{
 				new List<string>
 				{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Values are used as indices: 0..11 match spriteNames and the donateOrder entries; the upgrade
-/// entries are fixed at 16 onward, leaving 15 unused.
+/// entries are fixed at 16 onward, and free (the Tapjoy cell) takes 15.
 /// </summary>
 public enum DonateType {
 	cash1,
@@ -23,6 +23,7 @@ public enum DonateType {
 	Discount70_900000,
 	Discount75_2200000,
 	
+	free,
 	Upgrade_A1 = 16,
 	Upgrade_A2,
 	Upgrade_B1,

@@ -124,7 +124,7 @@ public class ToConfirmButton : PanelChanger
                 Application.OpenURL(CC.ANDROID_MARKET_RATE_URL);
                 PanelChanger.CloseOpen(PanelChanger.currentPanelType, PanelType.MAIN);
                 // The status is saved as RateLater as soon as the store page opens.
-                UserData.SaveRateStatus((int)UserData.RateStatus.RateLater);
+                UserData.SaveRateStatus((int)UserData.RateStatuses.RateLater);
                 break;
         }
     }

@@ -241,6 +241,10 @@ namespace UnityEngine
 		public string text;
 	}
 
+	public class AssetBundle : Object
+	{
+	}
+
 	public static class Resources
 	{
 		// What the host or a test registered under the path, else a file shipped in the game's

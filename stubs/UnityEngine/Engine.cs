@@ -211,7 +211,8 @@ namespace UnityEngine
 					if (script.started || script.destroyed)
 						continue;
 					script.started = true;
-					object result = Invoke(script, "Start", null);
+					MethodInfo start = FindMethod(script.GetType(), "Start", false);
+					object result = start == null ? null : Run(script, start, null);
 					if (result is IEnumerator)
 						StartCoroutine(script, (IEnumerator)result, "Start");
 				}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kind of an objective reward.
+/// </summary>
+public enum RewardType {
+	Cash,
+	Stars
+}
