@@ -76,12 +76,14 @@ public class CarSS : MonoBehaviour {
 			forwardSpeed = Mathf.MoveTowards(forwardSpeed, 0f, brakeDeceleration * dt);
 
 		// Steering turns the body faster than its motion, which leaves a sideways slide that the
-		// tyres' grip then takes back; the brake lets the rear go.
+		// tyres' grip then takes back. The brake lets the rear go, and tyres already sliding past
+		// about 12 degrees (a drift for DriftPoints) grip as weakly, so power holds a drift.
 		if ((body.constraints & RigidbodyConstraints.FreezeRotation) == 0) {
 			float yaw = horvj * steerRate * Mathf.Clamp01(Mathf.Abs(forwardSpeed) / 10f) * Mathf.Sign(forwardSpeed) * dt;
 			transform.rotation = Quaternion.AngleAxis(yaw, Vector3.up) * transform.rotation;
 		}
-		float grip = (brake ? 1f : 6f) / Mathf.Max(handlingTendency, 0.1f);
+		bool sliding = Mathf.Abs(sideSpeed) > Mathf.Abs(forwardSpeed) * 0.21f;
+		float grip = (brake || sliding ? 1f : 6f) / Mathf.Max(handlingTendency, 0.1f);
 		sideSpeed *= Mathf.Max(0f, 1f - grip * dt);
 		body.velocity = forward * forwardSpeed + right * sideSpeed + Vector3.up * body.velocity.y;
 	}

@@ -148,6 +148,8 @@ public class GameManager : MonoBehaviour
         // Started before the spawn checks, so objectives are polled every second even if spawning
         // returns early. CheckObjectives cancels itself once isRace is false.
         InvokeRepeating("CheckObjectives", 0, 1);
+        foreach (ObjectiveType type in new List<ObjectiveType>(objectiveCompleted.Keys))
+            objectiveCompleted[type] = false;
         DebugPanel.Print("TutorialStatus " + tutorialStatus);
         // Status 0 is a drift tutorial with no opponents and status 1 is a sprint with opponents.
         // Both use a fixed car and a 2000 drift-points objective. Any other value uses the saved
@@ -234,7 +236,7 @@ public class GameManager : MonoBehaviour
 
     /// <summary>
     /// objectiveCompleted means "already announced". For NoCollisions and TimeAttack it records an
-    /// announced failure, not a success. Each result is announced only once per GameManager.
+    /// announced failure, not a success. Each result is announced only once per race.
     /// </summary>
     private void CheckObjectives() {
         if (!isRace) {

@@ -87,8 +87,8 @@ public class LocalizationNFD
 	}
 
 	/// <summary>
-	/// ind must be 0 to 5. drift_wtf and drift_enough are not in this list, so they cannot be
-	/// reached through it. Higher values throw ArgumentOutOfRangeException.
+	/// ind must be 0 to 7, one message per DriftPoints milestone. Higher values throw
+	/// ArgumentOutOfRangeException.
 	/// </summary>
 	public static string GetDriftMessage (int ind)
 	{
@@ -99,6 +99,8 @@ public class LocalizationNFD
 		messageList.Add(instance.drift_amazing());
 		messageList.Add(instance.drift_godlike());
 		messageList.Add(instance.drift_holyshit());
+		messageList.Add(instance.drift_wtf());
+		messageList.Add(instance.drift_enough());
 		
 		return messageList[ind];
 	}

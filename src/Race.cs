@@ -243,9 +243,10 @@ public class Race : GUIPanel {
 				LocalizationNFD.instance.misc_fly () + text;
 
 		}
-		// Slow motion only while airborne between 0.5 and 1.5 seconds. Once fly time leaves that
-		// window, a timescale of exactly 0.4 is taken as set here and normal time is restored.
-		if (!freezed && CameraFollow.fly_time > 0.5f && CameraFollow.fly_time < 1.5)
+		// Slow motion only while airborne between 0.5 and 1.5 seconds, and not while paused. Once
+		// fly time leaves that window, a timescale of exactly 0.4 is taken as set here and normal
+		// time is restored.
+		if (!freezed && Time.timeScale != 0 && CameraFollow.fly_time > 0.5f && CameraFollow.fly_time < 1.5)
 						Time.timeScale = 0.4f;
 		else if (!freezed && Time.timeScale == 0.4f)
 			GameManager.StopTime (false);

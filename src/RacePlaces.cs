@@ -30,7 +30,7 @@ public class RacePlaces : MonoBehaviour {
 				if (temp_i != 0)
 					temp.Add(wp);
 		}
-		WPoints = temp.OrderBy(wp => wp.name).ToList<Transform>();
+		WPoints = temp.OrderBy(wp => int.Parse(wp.name)).ToList<Transform>();
 		for (int i=0; i<WPoints.Count; i++)
 		{
 			if (i!=int.Parse(WPoints[i].name)-1)
@@ -153,6 +153,7 @@ public class RacePlaces : MonoBehaviour {
 			}
 			else {
 				param.finished = true;
+				Params[i]= param;
 			}
 		}
         Race.instance.positionValueLabel.text = FindPlayerPlace();

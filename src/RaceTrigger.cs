@@ -18,8 +18,8 @@ public class RaceTrigger : MonoBehaviour
 		GameObject other_go = other.transform.root.gameObject;
 		if(other_go.tag != "Player" && other_go.tag != "Enemy") return;
 		
-		// Handled by RaceTriggers on the track root.
+		// The finish is handled by RaceTriggers on the track root; nothing takes the interim one.
 		if(FinishTrigger) transform.root.SendMessage("OnFinishTrigger", other_go);
-		else transform.root.SendMessage("OnInterimTrigger", other_go);		
+		else transform.root.SendMessage("OnInterimTrigger", other_go, SendMessageOptions.DontRequireReceiver);		
 	 }
 }

@@ -75,6 +75,11 @@ namespace UnityEngine
 		{
 			go.SendMessage(methodName, value);
 		}
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			go.SendMessage(methodName, value, options);
+		}
 	}
 
 	public class Behaviour : Component
