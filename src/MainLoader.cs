@@ -57,10 +57,8 @@ public class MainLoader : MonoBehaviour {
             strLevelLoad = "Scene_MainMenu";
         }
         
-        // When a loader is passed, the main menu is always loaded and strLevelLoad is used only
-        // for the direct Application.LoadLevel path.
         if (loadScene)
-            loadScene.StartLoad("Scene_MainMenu");
+            loadScene.StartLoad(strLevelLoad);
         else
             Application.LoadLevel(strLevelLoad);
     }

@@ -10,12 +10,12 @@ public class WaitingIndicator : MonoBehaviour
 	private int count = 1;
 	
 	/// <summary>
-	/// Both Show and Hide store 0 under the same key.
+	/// Show stores 1 and Hide 0, so a restart during a check shows the indicator again.
 	/// </summary>
 	public void Show() 
 	{
 		gameObject.SetActive(true);
-		PlayerPrefs.SetInt("ShowIndicatorChecking", 0);
+		PlayerPrefs.SetInt("ShowIndicatorChecking", 1);
 		PlayerPrefs.Save();
 	}
 	

@@ -35,6 +35,25 @@ public abstract class GameTest : IDisposable
 			Engine.Step(0.1f);
 	}
 
+	// The app closed and launched again: a clean engine and launch statics, the saved PlayerPrefs kept.
+	protected static void Relaunch()
+	{
+		foreach (string line in Engine.log)
+			Assert.False(line.StartsWith("Exception: "), line);
+		string file = System.IO.Path.GetTempFileName();
+		try {
+			Engine.prefsFile = file;
+			PlayerPrefs.Save();
+			Engine.Reset();
+			RestoreStatics();
+			Engine.prefsFile = file;
+			PlayerPrefs.Load();
+			Engine.prefsFile = null;
+		} finally {
+			System.IO.File.Delete(file);
+		}
+	}
+
 	static List<object[]> SaveStatics()
 	{
 		List<object[]> saved = new List<object[]>();
