@@ -48,12 +48,13 @@ public class DealerScroll : GUIPanel
     private void GenerateCarsMenuButtons()
     {
         int k = 0;
-        // Destroy takes effect at the end of the frame, so old slots are still children while the
-        // new ones are built.
+        // Destroy takes effect at the end of the frame, so the old slots are detached at once and
+        // only the new ones are counted and coloured below.
         foreach (Transform child in this.transform)
         {
             GameObject.Destroy(child.gameObject);
         }
+        this.transform.DetachChildren();
 
         // ownedCars is indexed by global car index and must hold at least CC.CARS_TOTAL_COUNT
         // entries.
@@ -113,13 +114,14 @@ public class DealerScroll : GUIPanel
             childTf.FindChild("StarsLabel").GetComponent<UILabel>().color = UserData.IsEnoughStarsToBuyCar(carGlobalIndex) ? new Color32(255, 250, 150, 255) : new Color32(255, 50, 50, 255);
             childTf.FindChild("CashLabel").GetComponent<UILabel>().color = UserData.IsEnoughMoneyToBuyCar(carGlobalIndex) ? new Color32(170, 170, 170, 255) : new Color32(255, 50, 50, 255);
 
+            // A lock icon shows, at its size in the slot prefab, while its requirement is unmet.
             if (UserData.IsEnoughStarsToBuyCar(carGlobalIndex))
             {
                 childTf.FindChild("StarsLock").localScale = new Vector3(0.0f, 0.0f, 1.0f);
             }
             else
             {
-                childTf.FindChild("StarsLock").localScale = new Vector3(0.0f, 0.0f, 1.0f);
+                childTf.FindChild("StarsLock").localScale = carSlotPrefab.transform.FindChild("StarsLock").localScale;
             }
             if (UserData.IsEnoughMoneyToBuyCar(carGlobalIndex))
             {
@@ -127,7 +129,7 @@ public class DealerScroll : GUIPanel
             }
             else
             {
-                childTf.FindChild("CashLock").localScale = new Vector3(0.0f, 0.0f, 1.0f);
+                childTf.FindChild("CashLock").localScale = carSlotPrefab.transform.FindChild("CashLock").localScale;
             }
         }
     }

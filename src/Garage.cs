@@ -46,7 +46,7 @@ public class Garage : GUIPanel
 		if (scrollablePart || !showDots)
 			return;
 
-        // Eight cars per page, plus one page; with 24 cars this gives 4 pages.
+        // Eight cars per page, plus one page; with 25 cars this gives 4 pages.
         int carPageAmount = CC.CARS_TOTAL_COUNT / 8 + 1;
         // Each page is 550 units of camera x; the page is clamped into range.
         int curPageNum = Mathf.Clamp((int)GameObject.Find("Camera Garage").camera.transform.localPosition.x / 550, 0, carPageAmount - 1);
@@ -75,8 +75,7 @@ public class Garage : GUIPanel
 			// Clears every slot first so cars no longer owned do not leave old entries.
 			for (int i = 0; i < gameObject.GetComponent<UITable>().children.Count; i++)
 			{
-                // getSlotIndex returns -1 past index 23, so the table must not have more than 24
-                // children.
+                // The table holds a slot per car.
                 Transform currentSlot = gameObject.GetComponent<UITable>().children[getSlotIndex(i)];
 
                 currentSlot.FindChild("CarName").gameObject.GetComponent<UILabel>().text				= String.Empty;
@@ -104,12 +103,12 @@ public class Garage : GUIPanel
     }
 	/// <summary>
 	/// Maps car order to table slot; getCarIndex is its inverse, e.g. car 4 goes to slot 12 and
-	/// slot 12 back to car 4. Returns -1 outside 0 to 23.
+	/// slot 12 back to car 4. From 20 on a car keeps its own slot; returns -1 below 0.
 	/// </summary>
 	public static int getSlotIndex(int carIndex) 
 	{
 		if (carIndex >= 0 && carIndex <= 3 ||
-		    carIndex >= 20 && carIndex <= 23)
+		    carIndex >= 20)
 		{
 			return carIndex;
 		}
@@ -136,7 +135,7 @@ public class Garage : GUIPanel
 	public static int getCarIndex(int slotIndex) 
 	{
 		if (slotIndex >= 0 && slotIndex <= 3 ||
-		    slotIndex >= 20 && slotIndex <= 23)
+		    slotIndex >= 20)
 		{
 			return slotIndex;
 		}

@@ -228,6 +228,9 @@ public class UserData : MonoBehaviour {
 		currentCarShopIndex = getShopIndex(i);
 		if (ownedCars[i])
 			currentCarGarageIndex = getGarageIndexFromGlobal(i);
+		// The menu's showcase (the dealer's preview under carsRotator) shows the current car.
+		if (Dealer.instance != null)
+			Dealer.instance.ShowCar(i);
 	}
 
 	public static void setCurrentCar(string name) {

@@ -83,6 +83,13 @@ namespace UnityEngine
 			return Find(name);
 		}
 
+		// Every child leaves for the scene root, keeping its world position.
+		public void DetachChildren()
+		{
+			foreach (Transform child in children.ToArray())
+				child.parent = null;
+		}
+
 		public IEnumerator GetEnumerator()
 		{
 			return new List<Transform>(children).GetEnumerator();
