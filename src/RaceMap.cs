@@ -12,8 +12,8 @@ public class RaceMap : GUIPanel {
 	public GameObject upgradeButton;
 	
 	/// <summary>
-	/// Indexed by tier 0..2; each list maps a race mode to its local position. Tier 0 has no Time
-	/// entry, so a Time button there gets Vector3.zero from getModeButtonPosition.
+	/// Indexed by tier 0..2; each list maps a race mode to its local position. Tier 0's Time
+	/// button stands where tutorial step 4's pointer aims (CheckTutorialTooltips).
 	/// </summary>
 	private List<KeyValuePair<RaceMode, Vector3>>[] modeButtonsStartPosition;
 	private Vector3[] upgradeButtonStartPosition;
@@ -91,6 +91,7 @@ public class RaceMap : GUIPanel {
 			modeButtonsStartPosition[0] = new List<KeyValuePair<RaceMode, Vector3>>();
 			modeButtonsStartPosition[0].Add(new KeyValuePair<RaceMode, Vector3>(RaceMode.Sprint, new Vector3(-252f, -30, -1)));
 			modeButtonsStartPosition[0].Add(new KeyValuePair<RaceMode, Vector3>(RaceMode.Drift, new Vector3(-300f, 120, -1)));
+			modeButtonsStartPosition[0].Add(new KeyValuePair<RaceMode, Vector3>(RaceMode.Time, new Vector3(-8f, -10, -1)));
 			
 			modeButtonsStartPosition[1] = new List<KeyValuePair<RaceMode, Vector3>>();
 			modeButtonsStartPosition[1].Add(new KeyValuePair<RaceMode, Vector3>(RaceMode.Sprint, new Vector3(-170f, 135, -1)));
@@ -112,6 +113,7 @@ public class RaceMap : GUIPanel {
 			modeButtonsStartPosition[0] = new List<KeyValuePair<RaceMode, Vector3>>();
 			modeButtonsStartPosition[0].Add(new KeyValuePair<RaceMode, Vector3>(RaceMode.Sprint, new Vector3(-180f, -30, -1)));
 			modeButtonsStartPosition[0].Add(new KeyValuePair<RaceMode, Vector3>(RaceMode.Drift, new Vector3(-260f, 120, -1)));
+			modeButtonsStartPosition[0].Add(new KeyValuePair<RaceMode, Vector3>(RaceMode.Time, new Vector3(23f, -10, -1)));
 			
 			modeButtonsStartPosition[1] = new List<KeyValuePair<RaceMode, Vector3>>();
 			modeButtonsStartPosition[1].Add(new KeyValuePair<RaceMode, Vector3>(RaceMode.Sprint, new Vector3(-120f, 135f, -1)));

@@ -114,9 +114,7 @@ public class RaceRequirement
 	/// </summary>
 	public static bool CanPlay(string model, RaceMode mode, int tier, int race)
 	{
-		// race equal to the count passes this check, so the table row must hold at least that many
-		// entries or the index below throws.
-		if (model == string.Empty || tier < 0 || race < 0 || tier > 2 || race > CC.NUMBER_OF_RACES_IN_THE_CITY[tier][mode])
+		if (model == string.Empty || tier < 0 || race < 0 || tier > 2 || race >= CC.NUMBER_OF_RACES_IN_THE_CITY[tier][mode])
 		{
 			return false;
 		}
@@ -148,7 +146,7 @@ public class RaceRequirement
 	/// </summary>
 	public static string GetTrackRequirements(RaceMode mode, int tier, int race)
 	{        
-	    if (tier < 0 || race < 0 || tier > 2 || race > CC.NUMBER_OF_RACES_IN_THE_CITY[tier][mode])
+	    if (tier < 0 || race < 0 || tier > 2 || race >= CC.NUMBER_OF_RACES_IN_THE_CITY[tier][mode])
 		{
 			return "Wrong parameters";
 		}      

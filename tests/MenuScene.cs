@@ -149,8 +149,58 @@ public static class MenuScene
 		Panel<ShopScroll>("Panel - Shop Drag", false).gameObject.AddComponent<UITable>();
 	}
 
+	// After Shop(): the top bar's shop button and the table's 13 cells, "Cell 00".."Cell 12", each
+	// a pack button (ShopBuyButton, its "Price" and "Reward" labels) with a collider tagged
+	// "ShopCollider", its "Background" sprite, "StarSprite" and "BonusLabel".
+	public static void ShopCells()
+	{
+		Button(GameObject.Find("Panel - Top").transform, "btn Shop", "PanelExcludingChanger", PanelType.SHOP);
+		Transform table = GameObject.Find("Panel - Shop Drag").transform;
+		for (int i = 0; i < 13; i++) {
+			GameObject cell = Child(table, "Cell " + i.ToString("00"));
+			cell.tag = "ShopCollider";
+			cell.AddComponent<BoxCollider>();
+			cell.AddComponent<UIImageButton>();
+			Child(cell.transform, "Background").AddComponent<UISlicedSprite>();
+			Child(cell.transform, "StarSprite").AddComponent<UISprite>();
+			Label(cell.transform, "BonusLabel");
+			Component pack = cell.AddComponent("ShopBuyButton");
+			Set(pack, "priceLabel", Label(cell.transform, "Price"));
+			Set(pack, "rewardLabel", Label(cell.transform, "Reward"));
+		}
+	}
+
+	// The billing object: Bank_UniBill with the receipt validator it listens to.
+	public static void Bank()
+	{
+		GameObject bank = new GameObject("Bank");
+		bank.AddComponent<Bank_UniBill>();
+		bank.AddComponent<IapBillValidator>();
+	}
+
+	// The note pop-up: image, title, text, the car's rating and price, Buy (a ToConfirmButton,
+	// BUY_CAR unless a note presets the type) and "mnu Note btn Next" (back to the menu).
+	public static void Notification()
+	{
+		global::Notification note = Panel<global::Notification>("Panel - Notification", false);
+		note.image = Child(note.transform, "Image").AddComponent<UISlicedSprite>();
+		note.titleLabel = Label(note.transform, "Title");
+		note.textLabel = Label(note.transform, "Text");
+		note.add1Label = Label(note.transform, "Add1");
+		note.add2Label = Label(note.transform, "Add2");
+		note.buttonBuy = Button(note.transform, "mnu Note btn Buy", "ToConfirmButton", PanelType.CONFIRM).gameObject;
+		note.yesLabel = Label(note.buttonBuy.transform, "Label");
+		note.noLabel = Label(Button(note.transform, "mnu Note btn Next", "InfoButton", PanelType.MAIN).transform, "Label");
+	}
+
 	// A panel with its GUIPanel, its startPosition and its TweenTransform (idle until played).
 	public static T Panel<T>(string name, bool shownAtStart) where T : GUIPanel
+	{
+		return (T)Panel(name, shownAtStart, typeof(T).Name);
+	}
+
+	// The same by class name, also for the panels whose classes the game keeps internal.
+	public static GUIPanel Panel(string name, bool shownAtStart, string type)
 	{
 		GameObject go = new GameObject(name);
 		Transform off = new GameObject(name + " off").transform, on = new GameObject(name + " on").transform;
@@ -159,7 +209,7 @@ public static class MenuScene
 		tween.from = off;
 		tween.to = on;
 		tween.enabled = false;
-		T panel = go.AddComponent<T>();
+		GUIPanel panel = (GUIPanel)go.AddComponent(type);
 		panel.startPosition = shownAtStart ? on : off;
 		return panel;
 	}
