@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UICheckbox: checked or not. A change sends functionName with the new state (a
-// bool) to eventReceiver, as NGUI 2 does.
+// Stand-in for NGUI's UICheckbox: checked or not. A change, and Start once, send functionName with
+// the state (a bool) to eventReceiver, as NGUI 2 does.
 using UnityEngine;
 
 public class UICheckbox : MonoBehaviour
@@ -14,8 +14,18 @@ public class UICheckbox : MonoBehaviour
 			if (value == mChecked)
 				return;
 			mChecked = value;
-			if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
-				eventReceiver.SendMessage(functionName, mChecked, SendMessageOptions.DontRequireReceiver);
+			Notify();
 		}
+	}
+
+	void Start()
+	{
+		Notify();
+	}
+
+	void Notify()
+	{
+		if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+			eventReceiver.SendMessage(functionName, mChecked, SendMessageOptions.DontRequireReceiver);
 	}
 }

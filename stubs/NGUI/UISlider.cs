@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UISlider: a value from 0 to 1. A change sends functionName with the new value
-// (a float) to eventReceiver, as NGUI 2 does.
+// Stand-in for NGUI's UISlider: a value from 0 to 1. A change, and Start once, send functionName
+// with the value (a float) to eventReceiver, as NGUI 2 does.
 using UnityEngine;
 
 public class UISlider : MonoBehaviour
@@ -15,8 +15,18 @@ public class UISlider : MonoBehaviour
 			if (v == mValue)
 				return;
 			mValue = v;
-			if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
-				eventReceiver.SendMessage(functionName, mValue, SendMessageOptions.DontRequireReceiver);
+			Notify();
 		}
+	}
+
+	void Start()
+	{
+		Notify();
+	}
+
+	void Notify()
+	{
+		if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+			eventReceiver.SendMessage(functionName, mValue, SendMessageOptions.DontRequireReceiver);
 	}
 }
