@@ -20,6 +20,7 @@ public class Finish : GUIPanel
 	/// the full objective reward, otherwise a quarter.
 	/// </summary>
 	bool objectiveComplete = false, objectiveMoney;
+	bool newTimeRecord, newDriftRecord;
 	int takenPlace;
 	int money;
 	int driftScore;
@@ -185,10 +186,9 @@ public class Finish : GUIPanel
 		// Records are only updated when the race was finished in time and a prize place was taken.
 		if (!RaceTime.timeIsOut && takenPlace < 4) 
 		{
-			// A stored record of zero means none yet, so any time wins.
-			if (timeScore < rInfo.timeRecord || rInfo.timeRecord == 0) 
+			// ShowStandartFinish has already stored a new record.
+			if (newTimeRecord) 
 			{															
-				rInfo.timeRecord = timeScore;
 				timeRecordLabel.GetComponent<UILabel>().text = Utils.Color32ToString(Utils.colorTimeGood) + LocalizationNFD.instance.finish_new_personal_record();
 				
 				// The record label starts at five times its size and shrinks back while fading in.
@@ -218,14 +218,13 @@ public class Finish : GUIPanel
 		if (RaceTime.timeIsOut) 
 		{ driftValue.GetComponent<UILabel>().color = Utils.colorTimeBad; }
 		else 
-		{ money += driftScore/10; }
+		{ money += driftScore/10*(UserData.currentTier + 1); }
 		
 		yield return new WaitForSeconds(0.4f);
 		
 		driftRecordLabel.GetComponent<ObjectHideShow>().show(labelStartScale, 0.2f);
-		if (!RaceTime.timeIsOut && driftScore > rInfo.driftRecord && takenPlace < 4) 
+		if (newDriftRecord) 
 		{						
-			rInfo.driftRecord = driftScore;
 			driftRecordLabel.GetComponent<UILabel>().text = Utils.Color32ToString(Utils.colorTimeGood) + LocalizationNFD.instance.finish_new_personal_record();
 			
 			driftRecordLabel.transform.localScale = new Vector3(labelStartScale*5, labelStartScale*5, 1);
@@ -520,6 +519,15 @@ public class Finish : GUIPanel
 			rInfo.place = takenPlace;
 		}
 
+		// Records are only updated when the race was finished in time and a prize place was taken;
+		// a stored time record of zero means none yet, so any time wins.
+		newTimeRecord = !RaceTime.timeIsOut && takenPlace < 4 && (timeScore < rInfo.timeRecord || rInfo.timeRecord == 0);
+		if (newTimeRecord)
+			rInfo.timeRecord = timeScore;
+		newDriftRecord = !RaceTime.timeIsOut && driftScore > rInfo.driftRecord && takenPlace < 4;
+		if (newDriftRecord)
+			rInfo.driftRecord = driftScore;
+
 		Debug.Log(string.Format("Place {0}; Stars {1} of {2}", takenPlace,_stars,maxStars));		
 		// Progress is saved before the screen animates, so leaving early keeps it.
 		UserData.SavePrefs();
@@ -534,6 +542,7 @@ public class Finish : GUIPanel
 	}
 	
 	void OnClick_MainMenu() {
+		shown = false;
 		// While the tutorial is below step 2 both buttons return to the tutorial scene.
 		if (GameManager.tutorialStatus < 2)
         {
@@ -542,7 +551,6 @@ public class Finish : GUIPanel
 			return;
 		}
 
-		shown = false;
 		GameManager.StopTime(false);
 		Application.LoadLevel("Scene_MainMenu");
 	}
@@ -550,13 +558,13 @@ public class Finish : GUIPanel
 	void OnClick_Restart() 
 	{	
 		GameManager.StopTime(false);
+		shown = false;
 		if (GameManager.tutorialStatus < 2) 
 		{
 			Application.LoadLevel("Scene_Tutorial");
 			return;
 		}
 				
-		shown = false;
 
 		// Race numbers are padded to two digits: race index 0 becomes "01".
 		string raceNum = (UserData.currentRace + 1).ToString();

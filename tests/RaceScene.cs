@@ -5,7 +5,8 @@ using UnityEngine;
 // and J19, in parts a test can compose: the car prefabs and the "Music"/"Sound" prefabs as
 // resources, the track (start point, ground, waypoints "1".."N", race triggers), the rivals, the
 // race camera with its intro points, the HUD panel with Race and its labels, the pause panel with
-// its buttons, and the touch controls. Build() registers and builds all of it.
+// its buttons, and the touch controls; the finish panel as a part to add. Build() registers and
+// builds the scene.
 public static class RaceScene
 {
 	// The race the menu left chosen and saved (UserData reads it when it wakes in the race), with
@@ -177,6 +178,35 @@ public static class RaceScene
 		Controls();
 	}
 
+	// "Panel - Finish" (J17, J18): Finish with its captions and values, title, cup, stars and the
+	// Restart and Main menu buttons, each with the ObjectHideShow that Finish shows and hides.
+	public static Finish FinishPanel()
+	{
+		Finish finish = MenuScene.Panel<Finish>("Panel - Finish", false);
+		GameObject panel = finish.gameObject;
+		foreach (FieldInfo f in typeof(Finish).GetFields()) {
+			if (f.FieldType != typeof(GameObject))
+				continue;
+			GameObject go = f.Name == "restartButton" ? Button("PanelChanger", panel, "btn Restart", PanelType.NONE, panel, "OnClick_Restart").gameObject
+				: f.Name == "mainMenuButton" ? Button("PanelChanger", panel, "btn Main menu", PanelType.NONE, panel, "OnClick_MainMenu").gameObject
+				: Point(panel, f.Name, Vector3.zero);
+			if (f.Name == "cupImage")
+				go.AddComponent<UISlicedSprite>();
+			else if (!f.Name.EndsWith("Button"))
+				go.AddComponent<UILabel>();
+			go.AddComponent<ObjectHideShow>();
+			f.SetValue(finish, go);
+		}
+		finish.stars = new GameObject[3];
+		finish.starsD = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			(finish.stars[i] = Point(panel, "Star" + i, Vector3.zero)).AddComponent<ObjectHideShow>();
+			(finish.starsD[i] = Point(panel, "StarD" + i, Vector3.zero)).AddComponent<ObjectHideShow>();
+		}
+		finish.changeSound = new AudioClip();
+		return finish;
+	}
+
 	// The chosen race's scene name ("Scene_Tutorial" in the tutorial).
 	public static string Name()
 	{
@@ -193,6 +223,16 @@ public static class RaceScene
 		Engine.RegisterScene(Name(), delegate { Scene(wayPoints, rivals); });
 		Application.loadedLevelName = Name();
 		Engine.Build(delegate { Scene(wayPoints, rivals); });
+	}
+
+	// Build() with more parts (the finish panel, ...) in the scene and in its reloads.
+	public static void Build(System.Action parts, int wayPoints = 3)
+	{
+		System.Action scene = delegate { Scene(wayPoints); parts(); };
+		Resources();
+		Engine.RegisterScene(Name(), scene);
+		Application.loadedLevelName = Name();
+		Engine.Build(scene);
 	}
 
 	public static GameObject Player()
