@@ -49,6 +49,20 @@ public class Bank_UniBill : MonoBehaviour {
         m_state = State.None;
     }
 
+    // Unibill's static events outlive the menu: what OnEnable subscribed is taken back here, so a new
+    // enable or a new menu does not hear a purchase twice.
+    void OnDisable()
+    {
+        if (ReferenceEquals(m_validator, null)) return;
+        m_validator.onPurchaseValidateStartedEvent -= onValidationStarted;
+        m_validator.onPurchaseValidatedEvent -= onPurchased;
+        m_validator.onPurchaseDeclinedEvent -= onFailed;
+        Unibiller.onBillerReady -= onBillerReady;
+        Unibiller.onPurchaseCancelled -= m_validator.onPurchaseCancelled;
+        Unibiller.onPurchaseFailed -= m_validator.onPurchaseFailed;
+        Unibiller.onPurchaseCompleteEvent -= m_validator.onPurchasedCallback;
+    }
+
     void onBillerReady(UnibillState state){
 		Debug.Log("onBillerReady:" + state);
     }

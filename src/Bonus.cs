@@ -349,11 +349,10 @@ public class Bonus : MonoBehaviour
         }
 
         GameObject curBonusButton = null;
-        // curActionIndex counts over all action types, but the Action button list only holds
-        // buttons that were actually created, so the two line up only when every earlier action
-        // type got a button.
+        // curActionIndex counts over all action types, and the Action button list only holds the
+        // buttons that were created, so the button is found by its subtype.
         if (BonusButtons[BonusTypes.Action].Count > 0 && curActionIndex >= 0)
-            curBonusButton = BonusButtons[BonusTypes.Action][curActionIndex];
+            curBonusButton = BonusButtons[BonusTypes.Action].Find(delegate(GameObject b) { return b.GetComponent<BonusButton>().subType == curActionIndex; });
         else if (BonusButtons[BonusTypes.BonusUpgrade].Count > 0 && !Bonus.ShowUpgradeBonusForbiddance)
             curBonusButton = BonusButtons[BonusTypes.BonusUpgrade][0];
         else
