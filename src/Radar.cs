@@ -75,9 +75,6 @@ public class Radar : MonoBehaviour
 			return;
 		}
 		
-		// GUI is drawn in a 600x450 virtual space scaled to the screen, while SetMapLocation uses
-		// real Screen sizes, so placement matches only when the screen is 600x450.
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 600f, Screen.height / 450f, 1));
 		
 		
 		// Overwritten per blip before use.
