@@ -80,11 +80,8 @@ public class SceneryTests : GameTest
 	{
 		List<Rect> rects = new List<Rect>();
 		foreach (GUI.Drawn d in GUI.drawn)
-			if (d.image == texture) {
-				Vector3 min = d.matrix.MultiplyPoint(new Vector3(d.position.x, d.position.y, 0));
-				Vector3 max = d.matrix.MultiplyPoint(new Vector3(d.position.xMax, d.position.yMax, 0));
-				rects.Add(Rect.MinMaxRect(Mathf.Round(min.x), Mathf.Round(min.y), Mathf.Round(max.x), Mathf.Round(max.y)));
-			}
+			if (d.image == texture)
+				rects.Add(Rect.MinMaxRect(Mathf.Round(d.position.x), Mathf.Round(d.position.y), Mathf.Round(d.position.xMax), Mathf.Round(d.position.yMax)));
 		return rects;
 	}
 

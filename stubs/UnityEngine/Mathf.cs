@@ -32,8 +32,6 @@ namespace UnityEngine
 		public static float Round(float f) { return (float)Math.Round(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
-		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 
 		public static float Clamp(float value, float min, float max)
 		{
@@ -63,13 +61,6 @@ namespace UnityEngine
 			return a + (b - a) * Clamp01(t);
 		}
 
-		public static float InverseLerp(float a, float b, float value)
-		{
-			if (a != b)
-				return Clamp01((value - a) / (b - a));
-			return 0f;
-		}
-
 		public static float Repeat(float t, float length)
 		{
 			return Clamp(t - Floor(t / length) * length, 0f, length);
@@ -82,16 +73,6 @@ namespace UnityEngine
 			if (d > 180f)
 				d -= 360f;
 			return d;
-		}
-
-		public static float LerpAngle(float a, float b, float t)
-		{
-			return a + DeltaAngle(a, b) * Clamp01(t);
-		}
-
-		public static bool Approximately(float a, float b)
-		{
-			return Abs(b - a) < Max(1E-06f * Max(Abs(a), Abs(b)), Epsilon * 8f);
 		}
 
 		public static float MoveTowards(float current, float target, float maxDelta)

@@ -152,17 +152,14 @@ namespace UnityEngine
 		{
 			public Rect position;
 			public Texture image;
-			public Matrix4x4 matrix;
 		}
 
 		// What OnGUI drew in the last frame.
 		public static List<Drawn> drawn = new List<Drawn>();
-		public static Matrix4x4 matrix;
 
 		internal static void BeginFrame()
 		{
 			drawn.Clear();
-			matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 		}
 
 		public static void DrawTexture(Rect position, Texture image)
@@ -170,7 +167,6 @@ namespace UnityEngine
 			Drawn d = new Drawn();
 			d.position = position;
 			d.image = image;
-			d.matrix = matrix;
 			drawn.Add(d);
 		}
 

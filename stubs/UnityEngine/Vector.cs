@@ -145,14 +145,6 @@ namespace UnityEngine
 			return v;
 		}
 
-		public static Vector3 Project(Vector3 v, Vector3 onNormal)
-		{
-			float n = Dot(onNormal, onNormal);
-			if (n < Mathf.Epsilon)
-				return zero;
-			return onNormal * (Dot(v, onNormal) / n);
-		}
-
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
 		{
 			return SmoothDamp(current, target, ref currentVelocity, smoothTime, Mathf.Infinity, Time.deltaTime);
