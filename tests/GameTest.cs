@@ -40,18 +40,8 @@ public abstract class GameTest : IDisposable
 	{
 		foreach (string line in Engine.log)
 			Assert.False(line.StartsWith("Exception: "), line);
-		string file = System.IO.Path.GetTempFileName();
-		try {
-			Engine.prefsFile = file;
-			PlayerPrefs.Save();
-			Engine.Reset();
-			RestoreStatics();
-			Engine.prefsFile = file;
-			PlayerPrefs.Load();
-			Engine.prefsFile = null;
-		} finally {
-			System.IO.File.Delete(file);
-		}
+		Engine.Relaunch();
+		RestoreStatics();
 	}
 
 	static List<object[]> SaveStatics()

@@ -55,6 +55,18 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			Reset(false);
+		}
+
+		// The app closed and opened again: a clean engine that keeps the PlayerPrefs, which Unity
+		// saves on quit.
+		public static void Relaunch()
+		{
+			Reset(true);
+		}
+
+		static void Reset(bool keepPrefs)
+		{
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent == null)
 					DestroyNow(go);
@@ -76,7 +88,8 @@ namespace UnityEngine
 			vibrations = 0;
 			playedMovie = null;
 			prefsFile = null;
-			PlayerPrefs.DeleteAll();
+			if (!keepPrefs)
+				PlayerPrefs.DeleteAll();
 			Time.Reset();
 			Input.Reset();
 			Screen.SetResolution(1280, 720, true);
