@@ -214,7 +214,7 @@ public class UserData : MonoBehaviour {
 				shopCarsData.Add(CC.CARS[i]);
 		}
 		currentCarShopIndex = getShopIndex(currentCarIndex);
-		if (currentCarShopIndex == -1 && getGarageIndexFromGlobal(currentCarIndex) != -1)
+		if (ownedCars[currentCarIndex])
 			currentCarGarageIndex = getGarageIndexFromGlobal(currentCarIndex);
 	}
 
@@ -241,15 +241,7 @@ public class UserData : MonoBehaviour {
 	/// The global index of the shopIndex-th car not owned, -1 if there is none.
 	/// </summary>
 	public static int getGlobalIndex(int shopIndex) {
-		int k = 0;
-		for (int i = 0; i < CC.CARS.Length; i++) {
-			if (ownedCars[i])
-				continue;
-			if (k == shopIndex)
-				return i;
-			k++;
-		}
-		return -1;
+		return NthCar(shopIndex, false);
 	}
 
 	public static int getGlobalIndex(string name) {
@@ -260,40 +252,43 @@ public class UserData : MonoBehaviour {
 	/// The position of a car among the cars not owned, -1 if it is owned or not a car.
 	/// </summary>
 	public static int getShopIndex(int i) {
-		if (i < 0 || i >= CC.CARS.Length || ownedCars[i])
-			return -1;
-		int k = 0;
-		for (int j = 0; j < i; j++) {
-			if (!ownedCars[j])
-				k++;
-		}
-		return k;
+		return PositionAmong(i, false);
 	}
 
 	/// <summary>
 	/// The global index of the i-th owned car, -1 if there is none.
 	/// </summary>
 	public static int getGlobalIndexFromGarage(int i) {
-		int k = 0;
-		for (int j = 0; j < CC.CARS.Length; j++) {
-			if (!ownedCars[j])
-				continue;
-			if (k == i)
-				return j;
-			k++;
-		}
-		return -1;
+		return NthCar(i, true);
 	}
 
 	/// <summary>
 	/// The position of a car among the owned cars, -1 if it is not owned.
 	/// </summary>
 	public static int getGarageIndexFromGlobal(int i) {
-		if (i < 0 || i >= CC.CARS.Length || !ownedCars[i])
+		return PositionAmong(i, true);
+	}
+
+	// The global index of the n-th car whose owned flag is as given, -1 if there is none.
+	static int NthCar(int n, bool owned) {
+		int k = 0;
+		for (int i = 0; i < CC.CARS.Length; i++) {
+			if (ownedCars[i] != owned)
+				continue;
+			if (k == n)
+				return i;
+			k++;
+		}
+		return -1;
+	}
+
+	// The position of car i among the cars whose owned flag is as given, -1 if its flag differs.
+	static int PositionAmong(int i, bool owned) {
+		if (i < 0 || i >= CC.CARS.Length || ownedCars[i] != owned)
 			return -1;
 		int k = 0;
 		for (int j = 0; j < i; j++) {
-			if (ownedCars[j])
+			if (ownedCars[j] == owned)
 				k++;
 		}
 		return k;
