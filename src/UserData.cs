@@ -145,6 +145,9 @@ public class UserData : MonoBehaviour {
 	static void LoadPrefs() {
 		ownedCars = ReadFlags(regkey_OwnedCars, CC.CARS.Length);
 		unlockedCars = ReadFlags(regkey_UnlockedCars, CC.CARS.Length);
+		// Cars that need no stars are never announced: a new player has them already.
+		for (int i = 0; i < CC.CARS.Length; i++)
+			unlockedCars[i] |= CC.CARS[i].starsToUnlock == 0;
 		unlockedCities = ReadFlags(regkey_UnlockedCities, CC.MAX_NUMBER_OF_CITIES);
 		unlockedCities[0] = true;
 

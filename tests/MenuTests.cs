@@ -112,11 +112,12 @@ public class MenuTests : GameTest
 		Assert.Equal("0", PlayerPrefs.GetString("OwnedCars"));
 	}
 
+	// From a fresh save: then the map's guided Drift step.
 	[Fact]
 	public void AfterTheTutorialRacesTheMenuOpensTheDealerToBuyAFirstCar()
 	{
 		GameManager.tutorialStatus = 2;
-		MenuScene.Load(MenuScene.Dealer);
+		MenuScene.Load(MenuScene.Dealer, MapScene.Map);
 		Assert.Equal(PanelType.DEALER, PanelChanger.currentPanelType);
 		Assert.True(MenuScene.Shown("Panel - Dealer") && !MenuScene.Shown("Panel - Main"));
 		Assert.Contains("Choose a car", Text("SmallTooltip", "Text"));
@@ -128,6 +129,13 @@ public class MenuTests : GameTest
 		Assert.Equal(1000, PlayerPrefs.GetInt("PlayerMoney"));
 		Assert.Equal(Vector3.one, GameObject.Find("btn Back").transform.localScale);
 		Assert.NotNull(GameObject.Find("btn Options"));
+		Frames(25);
+		Tap("btn Race");
+		Frames(25);
+		Assert.True(MenuScene.Shown("Panel - RaceMap"));
+		Assert.NotNull(GameObject.Find("btn Drift"));
+		Assert.Null(GameObject.Find("btn Sprint") ?? GameObject.Find("btn Time"));
+		Assert.StartsWith(LocalizationNFD.instance.training_mode1(), Text("SmallTooltip", "Text"));
 	}
 
 	[Fact]
