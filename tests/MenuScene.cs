@@ -47,7 +47,8 @@ public static class MenuScene
 			Button(main.transform, "btn Garage", "PanelChanger", PanelType.GARAGE).gameObject,
 			Button(main.transform, "btn Upgrade", "PanelChanger", PanelType.UPGRADE).gameObject
 		};
-		Panel<FacebookPanel>("Panel - Facebook", true);
+		FacebookPanel facebook = Panel<FacebookPanel>("Panel - Facebook", true);
+		Child(facebook.transform, "btn Facebook").AddComponent<FacebookButton>();
 		Panel<AdPanel>("Panel - Ad", true);
 
 		foreach (string name in new string[] { "Camera Race", "Camera Dealer", "Camera Garage", "Camera Shop", "Camera RaceButtons" }) {

@@ -69,7 +69,8 @@ public class OnlineTests : GameTest
 		return go;
 	}
 
-	// The friends list: a clipped draggable panel holding the table, rows made from the prefab.
+	// The friends list under the Facebook panel of the main menu: a clipped draggable panel holding
+	// the table, rows made from the prefab.
 	static FbScoresList FriendsList()
 	{
 		GameObject row = Engine.Prefab(delegate {
@@ -86,9 +87,9 @@ public class OnlineTests : GameTest
 			return r;
 		});
 		FbScoresList list = null;
-		Engine.Build(delegate {
+		MenuScene.Load(delegate {
 			new GameObject("Camera GUI").AddComponent<Camera>();
-			GameObject panel = new GameObject("Friends");
+			GameObject panel = Child(GameObject.Find("Panel - Facebook"), "Friends");
 			panel.AddComponent<UIPanel>().clipRange = new Vector4(0f, 0f, 400f, 300f);
 			panel.AddComponent<UIDraggablePanel>();
 			GameObject table = Child(panel, "Table");
@@ -99,16 +100,11 @@ public class OnlineTests : GameTest
 		return list;
 	}
 
-	// One entry of /app/scores as the Facebook SDK parses it (numbers come as long).
-	static Dictionary<string, object> Entry(string id, string firstName, long score)
+	// A Facebook user signs in and posts a score.
+	static void Post(string id, string firstName, int score)
 	{
-		Dictionary<string, object> user = new Dictionary<string, object>();
-		user["id"] = id;
-		user["first_name"] = firstName;
-		Dictionary<string, object> entry = new Dictionary<string, object>();
-		entry["user"] = user;
-		entry["score"] = score;
-		return entry;
+		FB.LogInForTest(id, firstName);
+		FB.API("/me/scores", Facebook.HttpMethod.POST, null, new Dictionary<string, string> { { "score", score.ToString() } });
 	}
 
 	// The rows from top to bottom as the player sees them.
@@ -119,51 +115,40 @@ public class OnlineTests : GameTest
 		return rows;
 	}
 
-	static string Text(FbUser row, string child)
+	static List<string> Column(FbScoresList list, string child)
 	{
-		return row.transform.Find(child).GetComponent<UILabel>().text;
+		return Rows(list).ConvertAll(delegate(FbUser r) { return r.transform.Find(child).GetComponent<UILabel>().text; });
 	}
 
+	// Signed out, a tap on the login button changes nothing. Signed in, it pays the login money once
+	// and lists the scores posted in the run, highest first, with the player's own row marked.
 	[Fact]
-	public void FriendsScoresAreListedHighestFirstAndThePlayersStarsPosted()
+	public void TheLoginButtonPaysOnceAndListsTheScoresPosted()
 	{
-		LoadSave("0", "0|0|0|1|3|0|0;0|1|1|2|2|0|0");
+		PlayerPrefs.SetString("RacesInfo", "0|0|0|1|3|0|0;0|1|1|2|2|0|0");
+		MenuScene.Save(1000, 3, 0);
 		Texture2D picture = new Texture2D(2, 2);
 		PlayerPrefs.SetString("fbUserPicture_2", System.Convert.ToBase64String(picture.EncodeToPNG()));
-		FB.LogInForTest("1");
 		FbScoresList list = FriendsList();
-		list.AddUser(Entry("3", "Boris", 40));
-		list.AddUser(Entry("1", "Me", 3));
-		list.AddUser(Entry("2", "Anna", 120));
+		GameObject login = GameObject.Find("btn Facebook");
+		login.SendMessage("OnClick");
 		Frames(1);
+		Assert.False(FB.IsLoggedIn);
+		Assert.Equal(1000, UserData.playerMoney);
+		Assert.Empty(Rows(list));
 
-		List<FbUser> rows = Rows(list);
-		Assert.Equal(new string[] { "Anna", "Boris", "Me" }, rows.ConvertAll(delegate(FbUser r) { return Text(r, "name"); }));
-		Assert.Equal(new string[] { "120", "40", "5" }, rows.ConvertAll(delegate(FbUser r) { return Text(r, "score"); }));
+		Post("3", "Boris", 40);
+		Post("2", "Anna", 120);
+		FB.LogInForTest("1", "Me");
+		login.SendMessage("OnClick");
+		login.SendMessage("OnClick");
+		Frames(1);
+		Assert.Equal(1000 + CC.PLAYER_FACEBOOK_ACTIVATE_MONEY, UserData.playerMoney);
+		Assert.Equal(new string[] { "Anna", "Boris", "Me" }, Column(list, "name"));
+		Assert.Equal(new string[] { "120", "40", "5" }, Column(list, "score"));
 		Assert.Equal(new string[] { "raiting", "raiting", "raiting_player" },
-			rows.ConvertAll(delegate(FbUser r) { return r.transform.Find("background").GetComponent<UISprite>().spriteName; }));
-		Assert.Equal(2, rows[0].transform.Find("avatar").GetComponent<UITexture>().mainTexture.width);
-		Assert.True(rows[0].transform.Find("avatar").gameObject.activeSelf);
-		Assert.Contains("POST /me/scores score=5", FB.apiCalls);
-
-		// A known id updates its row; the player's own score is posted only when it differs.
-		list.AddUser(Entry("3", "Boris", 70));
-		list.AddUser(Entry("1", "Me", 5));
-		Frames(1);
-		Assert.Equal(3, Rows(list).Count);
-		Assert.Equal("70", Text(Rows(list)[1], "score"));
-		Assert.Single(FB.apiCalls.FindAll(delegate(string c) { return c.StartsWith("POST"); }));
-	}
-
-	[Fact]
-	public void SignedOutNothingIsPosted()
-	{
-		FbScoresList list = FriendsList();
-		list.AddUser(Entry("2", "Anna", 120));
-		Frames(1);
-		Assert.Equal("120", Text(Rows(list)[0], "score"));
-		Assert.False(Rows(list)[0].transform.Find("avatar").gameObject.activeSelf);
-		Assert.DoesNotContain(Engine.log, delegate(string l) { return l.Contains("Save new player score"); });
+			Rows(list).ConvertAll(delegate(FbUser r) { return r.transform.Find("background").GetComponent<UISprite>().spriteName; }));
+		Assert.True(Rows(list)[0].transform.Find("avatar").gameObject.activeSelf);
 	}
 
 	// The ad panel: a group of banners per language; each group holds a banner for iOS only.

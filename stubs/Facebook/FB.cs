@@ -1,6 +1,9 @@
-// Stand-in for the Facebook Unity SDK (FB, FBResult, FacebookDelegate, Facebook.Util,
-// Facebook.HttpMethod): nobody is signed in unless a test calls LogInForTest, and the Graph API
-// answers at once, with an error when signed out and an empty success when signed in.
+// Stand-in for the Facebook Unity SDK (FB, FBResult, FacebookDelegate, InitDelegate, Facebook.Util,
+// Facebook.HttpMethod, Facebook.MiniJSON.Json), the sign-in service: nobody is signed in unless a
+// test calls LogInForTest, and Login only reports that session. The Graph API answers at once, with
+// an error when signed out, else from what was posted in the run: "/me" gives the signed-in user's
+// id and first name, POST "/me/scores" keeps that user's score, "/app/scores" gives every kept
+// score, highest first; any other query gets an empty success.
 using System.Collections.Generic;
 using System.Text.Json;
 using UnityEngine;
@@ -47,6 +50,47 @@ namespace Facebook
 	}
 }
 
+namespace Facebook.MiniJSON
+{
+	public static class Json
+	{
+		// Objects as Dictionary<string, object>, arrays as List<object>, whole numbers as long.
+		public static object Deserialize(string json)
+		{
+			using (JsonDocument doc = JsonDocument.Parse(json))
+				return Value(doc.RootElement);
+		}
+
+		static object Value(JsonElement e)
+		{
+			switch (e.ValueKind) {
+			case JsonValueKind.Object:
+				Dictionary<string, object> obj = new Dictionary<string, object>();
+				foreach (JsonProperty p in e.EnumerateObject())
+					obj[p.Name] = Value(p.Value);
+				return obj;
+			case JsonValueKind.Array:
+				List<object> list = new List<object>();
+				foreach (JsonElement item in e.EnumerateArray())
+					list.Add(Value(item));
+				return list;
+			case JsonValueKind.String:
+				return e.GetString();
+			case JsonValueKind.Number:
+				long l;
+				return e.TryGetInt64(out l) ? (object)l : e.GetDouble();
+			case JsonValueKind.True:
+			case JsonValueKind.False:
+				return e.GetBoolean();
+			default:
+				return null;
+			}
+		}
+	}
+}
+
+public delegate void InitDelegate();
+
 public delegate void FacebookDelegate(FBResult result);
 
 public class FBResult
@@ -71,55 +115,87 @@ public class FBResult
 
 public static class FB
 {
+	static bool initialized;
 	static string userId = string.Empty;
-	static bool loggedIn;
-
-	// Every API call made while signed in: method, query and form data, e.g. "POST /me/scores score=12".
-	public static List<string> apiCalls = new List<string>();
+	// By user id: the first name given at sign-in, the score posted.
+	static Dictionary<string, string> firstNames = new Dictionary<string, string>();
+	static Dictionary<string, long> scores = new Dictionary<string, long>();
 
 	static FB()
 	{
 		Engine.onReset += delegate {
+			initialized = false;
 			userId = string.Empty;
-			loggedIn = false;
-			apiCalls.Clear();
+			firstNames.Clear();
+			scores.Clear();
 		};
 	}
 
-	// Signed in implies initialised: the game never calls FB.Init.
 	public static bool IsInitialized {
-		get { return loggedIn; }
+		get { return initialized; }
 	}
 
 	public static bool IsLoggedIn {
-		get { return loggedIn; }
+		get { return userId.Length > 0; }
 	}
 
 	public static string UserId {
 		get { return userId; }
 	}
 
+	public static void Init(InitDelegate onInitComplete)
+	{
+		initialized = true;
+		onInitComplete();
+	}
+
 	// Test hook: signs the given Facebook user in.
-	public static void LogInForTest(string id)
+	public static void LogInForTest(string id, string firstName)
 	{
 		userId = id;
-		loggedIn = true;
+		firstNames[id] = firstName;
+	}
+
+	// The login dialog: it keeps the session a test opened and opens none itself.
+	public static void Login(string scope, FacebookDelegate callback)
+	{
+		if (IsLoggedIn)
+			callback(Answer(new Dictionary<string, object> { { "user_id", userId } }));
+		else
+			callback(new FBResult(string.Empty, "Login cancelled"));
 	}
 
 	public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback = null, Dictionary<string, string> formData = null)
 	{
 		FBResult result;
-		if (!loggedIn) {
+		if (!IsLoggedIn) {
 			result = new FBResult(string.Empty, "Not logged in to Facebook");
+		} else if (query == "/me") {
+			result = Answer(User(userId));
+		} else if (query == "/me/scores" && method == Facebook.HttpMethod.POST) {
+			scores[userId] = long.Parse(formData["score"]);
+			result = Answer(true);
+		} else if (query == "/app/scores") {
+			List<string> ids = new List<string>(scores.Keys);
+			ids.Sort(delegate(string a, string b) { return scores[b].CompareTo(scores[a]); });
+			List<object> data = ids.ConvertAll(delegate(string id) {
+				return (object)new Dictionary<string, object> { { "user", User(id) }, { "score", scores[id] } };
+			});
+			result = Answer(new Dictionary<string, object> { { "data", data } });
 		} else {
-			string call = method + " " + query;
-			if (formData != null)
-				foreach (KeyValuePair<string, string> pair in formData)
-					call += " " + pair.Key + "=" + pair.Value;
-			apiCalls.Add(call);
 			result = new FBResult("{}", null);
 		}
 		if (callback != null)
 			callback(result);
+	}
+
+	static Dictionary<string, object> User(string id)
+	{
+		return new Dictionary<string, object> { { "id", id }, { "first_name", firstNames[id] } };
+	}
+
+	static FBResult Answer(object value)
+	{
+		return new FBResult(JsonSerializer.Serialize(value), null);
 	}
 }
