@@ -48,8 +48,9 @@ public class FacebookPanel : GUIPanel
 
 	void OnScores(FBResult result)
 	{
+		FbScoresList list = GetComponentInChildren<FbScoresList>();
 		Dictionary<string, object> scores = Json.Deserialize(result.Text) as Dictionary<string, object>;
 		foreach (object entry in scores["data"] as List<object>)
-			GetComponentInChildren<FbScoresList>().AddUser(entry as Dictionary<string, object>);
+			list.AddUser(entry as Dictionary<string, object>);
 	}
 }

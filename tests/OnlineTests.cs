@@ -5,17 +5,10 @@ using Xunit;
 // Tapjoy points (J27), Facebook friends' scores (J28), cross-promotion banners (J29).
 public class OnlineTests : GameTest
 {
-	// The save as UserData loads it: owned cars, race results "tier|mode|race|place|stars|time|drift".
-	static void LoadSave(string ownedCars, string racesInfo)
-	{
-		PlayerPrefs.SetString("OwnedCars", ownedCars);
-		PlayerPrefs.SetString("RacesInfo", racesInfo);
-		new GameObject("UserData").AddComponent<UserData>();
-	}
-
 	static void StartTapjoy(bool ownsCar)
 	{
-		LoadSave(ownsCar ? "0" : "", "");
+		PlayerPrefs.SetString("OwnedCars", ownsCar ? "0" : "");
+		new GameObject("UserData").AddComponent<UserData>();
 		Engine.Build(delegate { new GameObject("TapJoy").AddComponent<TapJoy>(); });
 		Frames(1);
 	}
