@@ -50,7 +50,7 @@ public class Dealer : GUIPanel
         this.alignDraggableCamera(draggableCamera);
     }
 
-    private void Destroy()
+    private void OnDestroy()
     {
         instance = null;
     }

@@ -42,7 +42,7 @@ public class DealerScroll : GUIPanel
         {
             UserData.currentCarShopIndex = 0;
         }
-        CarSelected(UserData.currentCarShopIndex);
+        CarSelected(UserData.getGlobalIndex(UserData.currentCarShopIndex));
     }
 
     private void GenerateCarsMenuButtons()

@@ -62,7 +62,7 @@ public class FbScoresList : MonoBehaviour
 		Transform trans = transform;
 		for (int i = trans.childCount - 1; i >= 0; i--)
 			Destroy(trans.GetChild(i).gameObject);
-
+		m_list.Clear();
 	}
 
 	/// <summary>

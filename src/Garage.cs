@@ -46,8 +46,8 @@ public class Garage : GUIPanel
 		if (scrollablePart || !showDots)
 			return;
 
-        // Eight cars per page, plus one page; with 25 cars this gives 4 pages.
-        int carPageAmount = CC.CARS_TOTAL_COUNT / 8 + 1;
+        // Eight cars per page, the last page partly filled; with 25 cars this gives 4 pages.
+        int carPageAmount = (CC.CARS_TOTAL_COUNT + 7) / 8;
         // Each page is 550 units of camera x; the page is clamped into range.
         int curPageNum = Mathf.Clamp((int)GameObject.Find("Camera Garage").camera.transform.localPosition.x / 550, 0, carPageAmount - 1);
 
@@ -82,6 +82,7 @@ public class Garage : GUIPanel
                 currentSlot.FindChild("ClassLabel").gameObject.GetComponent<UILabel>().text            = String.Empty;
                 currentSlot.FindChild("CarImage").GetComponent<UISlicedSprite>().spriteName = "empty";
                 currentSlot.FindChild("RatingLabel").gameObject.GetComponent<UILabel>().text           = String.Empty;
+                currentSlot.FindChild("Power").gameObject.GetComponent<UILabel>().text                 = String.Empty;
 			}
 
             for (int i = 0; i < UserData.ownedCarsData.Count; i++)
@@ -91,8 +92,7 @@ public class Garage : GUIPanel
                 currentSlot.FindChild("CarName").gameObject.GetComponent<UILabel>().text = name;
                 currentSlot.FindChild("ClassLabel").gameObject.GetComponent<UILabel>().text = RaceRequirement.CarClasses[UserData.ownedCarsData[i].classID];
                 currentSlot.FindChild("RatingLabel").gameObject.GetComponent<UILabel>().text = UserData.ownedCarsData[i].rating.ToString() + " C.R.";
-                // Power is written only for a nonzero speed, and not cleared above, so an old
-                // value can remain.
+                // Power is written only for a nonzero speed; the slot was cleared above.
                 if (UserData.ownedCarsData[i].speed != 0)
                     currentSlot.FindChild("Power").gameObject.GetComponent<UILabel>().text = UserData.ownedCarsData[i].speed.ToString() + " h.p.";
                 currentSlot.FindChild("CarImage").GetComponent<UISlicedSprite>().spriteName = name;

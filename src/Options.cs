@@ -33,8 +33,8 @@ using System.Collections.Generic;
 		public static bool mutePlayer;
 	    private AudioSource musicAS, soundMV, soundMenu;
 	    /// <summary>
-	    /// True during Awake so the setup of the lists does not clear the camera-control checkbox
-	    /// in OnControlsChange.
+	    /// True during Awake and a language change so the setup of the lists does not clear the
+	    /// camera-control checkbox in OnControlsChange.
 	    /// </summary>
 	    private bool isInitState = true;
 
@@ -89,7 +89,7 @@ using System.Collections.Generic;
 			base.Start();
 			isInitState = false;
 		}
-        private void Destroy(){
+        private void OnDestroy(){
             instance = null;
         }
 	    public void LoadPrefs(){
@@ -231,13 +231,16 @@ using System.Collections.Generic;
 
 		private void OnLanguageChange(string val){
 			LocalizationNFD.SetLocalization(LocalizationNFD.StringToLang[val]);
-			// The lists are rebuilt in the new language and reselected by the same saved indexes.
+			// The lists are rebuilt in the new language and reselected by the same saved indexes,
+			// in the init state so the reselection keeps the camera-control checkbox.
+			isInitState = true;
 			qualityList.items = new List<string>();
 			qualityList.items.AddRange(LocalizationNFD.instance.options_qualities());
 			qualityList.selection = instance.qualityList.items[quality];		
 			controlsList.items = new List<string>();
 			controlsList.items.AddRange(LocalizationNFD.instance.options_controlTypes());
 			controlsList.selection = instance.controlsList.items[controlType];
+			isInitState = false;
 			// Korean needs its own font; the shared font's replacement is switched so all labels
 			// follow.
 			if(LocalizationNFD.StringToLang[val] == Lang.Korean){

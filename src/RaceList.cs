@@ -12,7 +12,7 @@ internal class RaceList : GUIPanel
 		PanelType = PanelType.RACE_LIST;
 	}
 
-	private void Destroy()
+	private void OnDestroy()
 	{
 		instance = null;
 	}

@@ -18,7 +18,7 @@ internal class RaceListScroll : GUIPanel
 		PanelType = PanelType.RACE_LIST;
 	}
 
-	private void Destroy()
+	private void OnDestroy()
 	{
 		instance = null;
 	}

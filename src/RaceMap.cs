@@ -135,7 +135,7 @@ public class RaceMap : GUIPanel {
 		prevTierButtonStartPosition = prevTierButton.transform.localPosition;
 	}
 	
-	void Destroy() {
+	void OnDestroy() {
 		instance = null;
 	}
 	

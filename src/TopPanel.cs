@@ -32,8 +32,8 @@ public class TopPanel : MonoBehaviour {
         optionsButton.SetActive(true);
     }
 
-    void Destroy() {
-        instance = this;
+    void OnDestroy() {
+        instance = null;
     }
 
     public void UpdateLabels() {

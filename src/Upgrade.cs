@@ -114,7 +114,7 @@ public class Upgrade : GUIPanel {
 	    base.Close();
     }
 
-    void Destroy() {
+    void OnDestroy() {
 	    instance = null;
     }
 
@@ -183,9 +183,9 @@ public class Upgrade : GUIPanel {
             }
             int[] values = new int[6];
             for (int j = 0; j < 6; j++) {
-                // A non-numeric value makes int.Parse throw instead of returning false. Values
-                // outside 0 to 3 are reset to 0.
-                values[j] = int.Parse(upgradeValues[j]);
+                // A non-numeric value makes the save invalid. Values outside 0 to 3 are reset to 0.
+                if (!int.TryParse(upgradeValues[j], out values[j]))
+                    return false;
                 if (values[j] > 3 || values[j] < 0)
                     values[j] = 0;    
             }

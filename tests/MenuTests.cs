@@ -93,7 +93,8 @@ public class MenuTests : GameTest
 		Assert.DoesNotContain(Engine.log, delegate(string line) { return line.StartsWith("Error: "); });
 	}
 
-	// DealerScroll.cs:116-131 hid the lock icons in both branches.
+	// DealerScroll.cs:116-131 hid the lock icons in both branches; back from the shop, DealerScroll
+	// took the chosen car's shop index for a car index and scrolled to another car.
 	[Fact]
 	public void ACarShortOfStarsShowsItsLockAndSendsToTheShop()
 	{
@@ -106,10 +107,15 @@ public class MenuTests : GameTest
 		Assert.Equal(0f, DealerSlot(1).FindChild("StarsLock").localScale.x);
 		Assert.True(slot.FindChild("StarsLabel").GetComponent<UILabel>().color == (Color)new Color32(255, 50, 50, 255));
 		Tap(slot.FindChild("Button").gameObject);
+		Transform cam = GameObject.Find("Camera Dealer").transform;
+		Assert.Equal(290f, cam.localPosition.x, 3);
 		Tap("btn Buy");
 		Assert.True(MenuScene.Shown("Panel - Shop") && !MenuScene.Shown("Panel - Confirm"));
 		Assert.Equal(100000, PlayerPrefs.GetInt("PlayerMoney"));
 		Assert.Equal("0", PlayerPrefs.GetString("OwnedCars"));
+		Tap("btn Back");
+		Assert.True(MenuScene.Shown("Panel - Dealer") && !MenuScene.Shown("Panel - Shop"));
+		Assert.Equal(290f, cam.localPosition.x, 3);
 	}
 
 	// From a fresh save: then the map's guided Drift step.
@@ -221,6 +227,18 @@ public class MenuTests : GameTest
 		Assert.True(MenuScene.Shown("Panel - Shop") && !MenuScene.Shown("Panel - Confirm"));
 		Assert.Equal(100, PlayerPrefs.GetInt("PlayerMoney"));
 		Assert.Equal(Upgrades(1, "3|0|0|0|0|0"), PlayerPrefs.GetString("Upgrades"));
+	}
+
+	// Upgrade.Unpack_Upgrades_To_Dic threw on a level that is no number, so the menu never loaded.
+	[Fact]
+	public void AnUnreadableUpgradeSaveStartsAfresh()
+	{
+		MenuScene.Save(10000, 0, 1);
+		PlayerPrefs.SetString("Upgrades", Upgrades(1, "2|x|0|0|0|0"));
+		MenuScene.Load(MenuScene.Upgrade);
+		Assert.Equal(Upgrades(1, "0|0|0|0|0|0"), PlayerPrefs.GetString("Upgrades"));
+		Tap("btn Upgrade");
+		Assert.Equal("$200", Text("btn 1", "Cost"));
 	}
 
 	[Fact]
