@@ -116,7 +116,7 @@ public class ButtonBehaviour : MonoBehaviour
             lastState = state;
             return;
         }
-        else if( forced && (state != ButtonState.OFF) || !forced && lastState == ButtonState.OFF )
+        else if( forced && (state != ButtonState.OFF) || !forced && (lastState == ButtonState.OFF || lastState == ButtonState.UNDEFINED) )
         {
             SetSelfAndChildrenActivty(true);
         }

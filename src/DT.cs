@@ -243,7 +243,7 @@ public class DT {
 			}
 			else {
 				for (int i = 0; i < msgs.Length; i++) {
-					result += string.Format("arg[{0}]='{1}'", i, msgs[i].ToString());
+					result += string.Format("arg[{0}]='{1}'", i, msgs[i]);
 				}
 			}
 

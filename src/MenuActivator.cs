@@ -21,8 +21,8 @@ public class MenuActivator : MonoBehaviour
 
 	void Awake ()
 	{
-		// With no target, the activator disables itself; SwitchableMenu then switches menus
-		// instantly.
+		// With no target, or no tweener of its group on it, the activator disables itself;
+		// SwitchableMenu then switches menus instantly.
 		if(targetTweenerTransform == null) {enabled = false;return;}
 		
 		UITweener[] tweeners = targetTweenerTransform.GetComponents<UITweener>();
@@ -31,7 +31,7 @@ public class MenuActivator : MonoBehaviour
 		for(int k=0; k<tweeners.Length; k++) 
 			if(tweeners[k].tweenGroup == (int)typeAndTweenGroup) 
 				{destinationTweener = tweeners[k];break;}
-		if(DT.ObjectIsNull(this, destinationTweener, "UITweener", "destinationTweener", this)) return;
+		if(DT.ObjectIsNull(this, destinationTweener, "UITweener", "destinationTweener", this)) {enabled = false;return;}
 		
 	}
 

@@ -80,7 +80,8 @@ public class SafeTween
         {
             go.transform.localRotation = from;
         }
-        else if (go.transform.localRotation.z - go.transform.localRotation.z % 360 != 0)
+        // A whole turn ends at the start rotation, so the angle between them is 0.
+        else if (Quaternion.Angle(go.transform.localRotation, from) != 0f)
         {
             return;
         }
@@ -88,11 +89,11 @@ public class SafeTween
         if (!yoyo)
         {
             // The true flag makes the rotation relative, so to is added to the current angle.
-            HOTween.To(go.transform, time, new TweenParms().Prop("rotation", to, true).Ease(eType));
+            HOTween.To(go.transform, time, new TweenParms().Prop("localRotation", to, true).Ease(eType));
         }
         else
         {
-            HOTween.To(go.transform, time / 2.0f, new TweenParms().Prop("rotation", to, true).Ease(eType).Loops(2, LoopType.Yoyo));
+            HOTween.To(go.transform, time / 2.0f, new TweenParms().Prop("localRotation", to, true).Ease(eType).Loops(2, LoopType.Yoyo));
         }
     }
 }

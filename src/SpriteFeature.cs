@@ -57,7 +57,7 @@ public class SpriteFeature : MonoBehaviour
                 case FeatureType.Rotation:
                     // Next(2) gives 0 or 1. A 0 becomes -1 only when both directions are allowed,
                     // so direction is always -1 or 1.
-                    direction = new System.Random(DateTime.Now.Millisecond).Next(2);
+                    direction = UnityEngine.Random.Range(0, 2);
                     if (direction == 0)
                     {
                         direction = bothDirection ? -1 : 1;

@@ -14,7 +14,7 @@ public class MenuSwitcher
 	}
 	
 	static System.Collections.Generic.Dictionary<Groups, MenuGroupData> groups = null;
-	public static System.Collections.Generic.Dictionary<Groups, MenuGroupData> menuGroups { get {return groups;} }
+	public static System.Collections.Generic.Dictionary<Groups, MenuGroupData> menuGroups { get {if(!isInitiated) Init(); return groups;} }
 	
 	static bool isInitiated = false;
 
@@ -118,11 +118,11 @@ public class MenuGroupData
 					
 			previousMenu = currentMenu;
 			menuStack.Push(previousMenu);
+			// The old menu fades while the new one appears, both at the same time.
+			previousMenu.Fading(true, atStartTime);
 		}
 		currentMenu = appearingMenu;
 		
-		// The old menu fades while the new one appears, both at the same time.
-		if(previousMenu != null) previousMenu.Fading(true, atStartTime);	
 		currentMenu.Appearing(true, atStartTime);		
 	}
 		

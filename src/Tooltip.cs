@@ -58,6 +58,7 @@ class Tooltip : TextContainer {
             Tooltip.stopTime = stopTime;
             mInstance.SetText(text, title);
             mInstance.mTarget = 1.0f;
+            mInstance.startAnimationTime = 0;
         }
     }
 
@@ -103,6 +104,7 @@ class Tooltip : TextContainer {
     public static void Hide() {
         if (mInstance != null) {
             mInstance.mTarget = 0.0f;
+            mInstance.startAnimationTime = 0;
         }
     }
 
