@@ -142,13 +142,13 @@ public class DriftPoints : MonoBehaviour {
             ResetMessages();
             state = (byte)states.stop;
 
+            CurScoreFade.color = Utils.colorTimeGood;
             // Moves the fading score toward the total label and fades its alpha within green_time.
             // The green block below restores alpha, position and scale when green_time runs out.
             HOTween.To(CurScoreFade.transform, green_time * 3 / 4, new TweenParms().Prop("localPosition", Race.instance.driftTotalValueLabel.gameObject.transform.localPosition + new Vector3(-20, -10, 0)).Ease(EaseType.EaseInOutQuint));
             HOTween.To(CurScoreFade.GetComponent<UILabel>(), green_time * 2 / 3, new TweenParms().Prop("color", new UnityEngine.Color(CurScoreFade.color.r, CurScoreFade.color.g, CurScoreFade.color.b, 0)).Ease(EaseType.Linear));
 
             CurScore.text = string.Empty;
-            CurScoreFade.color = Utils.colorTimeGood;
 
             CheckPointsToPlace();
         }

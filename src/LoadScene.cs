@@ -100,7 +100,7 @@ public class LoadScene : MonoBehaviour
 		// ends without loading.
 		if (scenes.Contains(nameScene))
 		{
-			int nextStageProcess = -1;
+			int nextStageProcess = 2;
 			
 			if (viewError)
 			{

@@ -87,7 +87,7 @@ public class Race : GUIPanel {
 		GameManager.instance.SceneLoaded();
 	}
 
-	void Destroy()
+	void OnDestroy()
 	{
 		instance = null;
 	}

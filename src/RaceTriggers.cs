@@ -43,7 +43,7 @@ public class RaceTriggers : MonoBehaviour
 			 Finish.instance.ShowFinish(GameManager.tutorialStatus);
              Bonus.CanCreateUpgradeBonusBtn = true;
          }
-         else
+         else if (obj.tag != "Player")
          {  
              if (carNames.Contains(obj.name)) 
                  return;

@@ -75,6 +75,7 @@ public class FinishTests : GameTest
 		return lit;
 	}
 
+	// Also the player crossing again, whom RaceTriggers took for a rival without a CarSSAI.
 	[Fact]
 	public void WinningASprintPaysThePrizeStarsAndObjectiveAndSavesThem()
 	{
@@ -93,6 +94,10 @@ public class FinishTests : GameTest
 		Assert.Equal(8000 + 17500, PlayerPrefs.GetInt("PlayerMoney"));
 		Assert.Equal(4, PlayerPrefs.GetInt("PlayerStars"));
 		Assert.Equal("0|0|0|1|4|" + RaceTime.GetRaceTime() + "|0", PlayerPrefs.GetString("RacesInfo"));
+		Cross(player);
+		Frames(1);
+		Assert.Equal(0, GameManager.carsOnFinish);
+		Assert.Equal(8000 + 17500, PlayerPrefs.GetInt("PlayerMoney"));
 	}
 
 	// City 2 drift race 6: 10000 points for 3rd place, its prize 9375, and the drift bonus of a
