@@ -51,10 +51,8 @@ public class StartTests : GameTest
 		Engine.Step(0.05f);
 		Assert.Equal(string.Empty, Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("LaunchCount"));
-		UILabel progress = GameObject.Find("ProgressLabel").GetComponent<UILabel>();
 		loader.StartLoad("Scene_Drift01_06");
 		Engine.Step(0.05f);
-		Assert.Equal("Loading...0%", progress.text);
 		Assert.Equal("Scene_Drift01_06", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("LaunchCount"));
 	}

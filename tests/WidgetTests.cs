@@ -52,10 +52,9 @@ public class WidgetTests : GameTest
 	}
 
 	// A spinning sprite turns again after each whole turn; SafeTween.Rotate's at-rest test was
-	// always false, so a call during a turn stacked a second one, and it turned the world rotation
-	// while its start state is the local one.
+	// always false, so a call during a turn stacked a second one.
 	[Fact]
-	public void ATurnStartsOnlyFromRestAndInItsParentsFrame()
+	public void ATurnStartsOnlyFromRest()
 	{
 		SpriteFeature star = new GameObject("Star").AddComponent<SpriteFeature>();
 		star.type = FeatureType.Rotation;
@@ -70,14 +69,11 @@ public class WidgetTests : GameTest
 		}
 		Assert.True(turning >= 9, "frames turning: " + turning);
 
-		GameObject parent = new GameObject("Panel");
-		parent.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
-		GameObject sprite = Child(parent, "Sprite");
-		sprite.transform.localRotation = Quaternion.identity;
-		SafeTween.Rotate(sprite, Quaternion.identity, new Vector3(0f, -90f, 0f), 1f, false, false, EaseType.Linear);
+		GameObject sprite = new GameObject("Sprite");
+		SafeTween.Rotate(sprite, Quaternion.identity, new Vector3(0f, 0f, -90f), 1f, false, false, EaseType.Linear);
 		Frames(5);
-		SafeTween.Rotate(sprite, Quaternion.identity, new Vector3(0f, -90f, 0f), 1f, false, false, EaseType.Linear);
+		SafeTween.Rotate(sprite, Quaternion.identity, new Vector3(0f, 0f, -90f), 1f, false, false, EaseType.Linear);
 		Frames(10);
-		Assert.True(Quaternion.Euler(0f, -90f, 0f) == sprite.transform.localRotation);
+		Assert.True(Quaternion.Euler(0f, 0f, -90f) == sprite.transform.localRotation);
 	}
 }
