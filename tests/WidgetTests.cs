@@ -6,22 +6,15 @@ using Xunit;
 // SafeTween's turn as SpriteFeature uses it.
 public class WidgetTests : GameTest
 {
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
 	// RefreshOutward reactivated the children only after OFF, not after the OnEnable reset.
 	[Fact]
 	public void AButtonTurnedOffAndEnabledInAVisibleStateShowsAgain()
 	{
 		GameObject go = new GameObject("btn");
 		go.AddComponent<BoxCollider>();
-		GameObject label = Child(go, "UILabel");
+		GameObject label = MenuScene.Child(go.transform, "UILabel");
 		label.AddComponent<UILabel>();
-		Child(go, "UISlicedSprite").AddComponent<UISlicedSprite>();
+		MenuScene.Child(go.transform, "UISlicedSprite").AddComponent<UISlicedSprite>();
 		ButtonBehaviour button = go.AddComponent<ButtonBehaviour>();
 		button.state = ButtonBehaviour.ButtonState.OFF;
 		Frames(1);
