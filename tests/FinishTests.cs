@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 10: finishing a race and its reward (J17), restart and back to the menu (J18), the
-// tutorial's training races and steps (J4), in RaceScene with its finish panel.
+// Finishing a race and its reward, restart and back to the menu, the
+// tutorial's training races and steps, in RaceScene with its finish panel.
 public class FinishTests : GameTest
 {
 	// Scene_Tutorial's own objects: the hint triggers, the Tooltip with its close button, and the

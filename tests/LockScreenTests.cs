@@ -6,7 +6,7 @@ public class LockScreenTests : GameTest
 	BuyOrDownload screen;
 	GameObject dots;
 
-	// Scene_AccessPlaying as jobs.md J2 wires it: the two buttons, the waiting indicator (hidden
+	// Scene_AccessPlaying as the game wires it: the two buttons, the waiting indicator (hidden
 	// until shown), the lock screen's labels, and Buy_Unibill beside its validator.
 	static void RegisterLockScene()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The race screens of Scene_MainMenu as the scene holds them, wired per jobs.md J8-J10, as parts for
+// The race screens of Scene_MainMenu as the scene holds them, as parts for
 // MenuScene.Load: Map() is the race map with the race info and race list panels it cannot go
 // without ("btn Race" on the main panel opens it), Loading() the loading panel that starts a race.
 // Names of objects the code does not look up are this builder's own.

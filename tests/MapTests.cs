@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 8: the race map, the race list and race info, starting a race, on MenuScene + MapScene.
+// The race map, the race list and race info, starting a race, on MenuScene + MapScene.
 public class MapTests : GameTest
 {
 	static void Tap(GameObject button)
@@ -35,7 +35,7 @@ public class MapTests : GameTest
 		return GameObject.Find("btn Start").transform.localPosition == GameObject.Find("StartOn").transform.localPosition;
 	}
 
-	// Also city 1's Time button, which had no place on the map and stood at its origin (S26).
+	// Also city 1's Time button, which had no place on the map and stood at its origin.
 	[Fact]
 	public void TheMapStepsThroughTheCitiesAndOpensTheListOfAnOpenOne()
 	{
@@ -188,7 +188,7 @@ public class MapTests : GameTest
 		Assert.NotNull(RaceScene.Player());
 	}
 
-	// RaceRequirement.cs:119, 151 let a race index equal to the count through (S3).
+	// RaceRequirement.cs:119, 151 let a race index equal to the count through.
 	[Fact]
 	public void ARaceBeyondTheCityFitsNoCar()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Scene_MainMenu as the game's scene holds it, wired per jobs.md, in parts to call inside
+// Scene_MainMenu as the game's scene holds it, in parts to call inside
 // Engine.Build (or Load): Base() is what every menu scene needs, then a part per screen. A panel
 // starts off screen (y 2000) unless shown at start; its TweenTransform moves it to y 0 and back.
 public static class MenuScene

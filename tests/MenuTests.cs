@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 7: the menu machinery and top bar, buying a car, choosing the current car, upgrades and
+// The menu machinery and top bar, buying a car, choosing the current car, upgrades and
 // the car showcase, on MenuScene.
 public class MenuTests : GameTest
 {
@@ -68,7 +68,7 @@ public class MenuTests : GameTest
 		Assert.False(MenuScene.Shown("Panel - Main") || MenuScene.Shown("Panel - Garage"));
 	}
 
-	// Also DealerScroll counting the slots it had just destroyed (S30).
+	// Also DealerScroll counting the slots it had just destroyed.
 	[Fact]
 	public void BuyingACarChargesItsPriceAndAddsItToTheGarage()
 	{

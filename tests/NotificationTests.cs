@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Issue 13: notifications (J24), the lottery wheel (J26), quit (J30), back and Escape (J31), on
+// Notifications, the lottery wheel, quit, back and Escape, on
 // MenuScene (and RaceScene for a race).
 public class NotificationTests : GameTest
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Tapjoy points (J27), Facebook friends' scores (J28), cross-promotion banners (J29).
+// Tapjoy points, Facebook friends' scores, cross-promotion banners.
 public class OnlineTests : GameTest
 {
 	static void StartTapjoy(bool ownsCar)

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// "Panel - Options" as Scene_MainMenu and the race scenes hold it, wired per jobs.md J20, J3, J21:
+// "Panel - Options" as Scene_MainMenu and the race scenes hold it:
 // Options with its popup lists (quality, language with the display names of
 // LocalizationNFD.StringToLang, controls), sliders and checkboxes, each sending its message to the
 // panel; the fonts (assets: the labels' shared font, the main and the Korean one); the panel's

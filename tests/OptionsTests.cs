@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 11: options (J20), language (J3) and music (J21), on MenuScene, RaceScene and OptionsScene.
+// Options, language and music, on MenuScene, RaceScene and OptionsScene.
 public class OptionsTests : GameTest
 {
 	static readonly string[] Tracks = { "Hard_Core_Gamer_full_mix", "Off_Your_Rear_End_alternate_mix",

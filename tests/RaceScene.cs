@@ -1,8 +1,8 @@
 using System.Reflection;
 using UnityEngine;
 
-// A race scene as the game's race scenes (and Scene_Tutorial) hold it, wired per jobs.md J11-J16
-// and J19, in parts a test can compose: the car prefabs and the "Music"/"Sound" prefabs as
+// A race scene as the game's race scenes (and Scene_Tutorial) hold it, in parts a
+// test can compose: the car prefabs and the "Music"/"Sound" prefabs as
 // resources, the track (start point, ground, waypoints "1".."N", race triggers), the rivals, the
 // race camera with its intro points, the HUD panel with Race and its labels, the pause panel with
 // its buttons, and the touch controls; the finish panel as a part to add. Build() registers and
@@ -178,7 +178,7 @@ public static class RaceScene
 		Controls();
 	}
 
-	// "Panel - Finish" (J17, J18): Finish with its captions and values, title, cup, stars and the
+	// "Panel - Finish": Finish with its captions and values, title, cup, stars and the
 	// Restart and Main menu buttons, each with the ObjectHideShow that Finish shows and hides.
 	public static Finish FinishPanel()
 	{

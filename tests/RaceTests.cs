@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The race jobs (jobs.md J11-J16, J19) in the race scene of RaceScene.
+// The race jobs in the race scene of RaceScene.
 public class RaceTests : GameTest
 {
 	static Race Start(RaceMode mode, int wayPoints = 3, int tutorialStatus = 5)

@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// The track scenery and the radar (jobs.md J33), the debug helpers (J34) and SafeTween where the
+// The track scenery and the radar, the debug helpers and SafeTween where the
 // race reaches it: in the race scene of RaceScene with what a track scene adds, the radar in a
 // scene of its own.
 public class SceneryTests : GameTest
