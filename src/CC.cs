@@ -59,7 +59,7 @@ public abstract class CC  {
 	/// mode, 30 in all. The per-race rows in raceTimeLimit, AICars, VictoryConditions and
 	/// RacesObjectives are laid out to these counts, so a change here needs matching rows there.
 	/// </summary>
-	public static Dictionary<RaceMode, int>[] NUMBER_OF_RACES_IN_THE_CITY = new Dictionary<RaceMode, int>[3] {
+	public static Dictionary<RaceMode, int>[] NUMBER_OF_RACES_IN_THE_CITY = new Dictionary<RaceMode, int>[MAX_NUMBER_OF_CITIES] {
 		new Dictionary<RaceMode, int>() { 
 			{ RaceMode.Sprint, 3 },
 			{ RaceMode.Drift, 6 },

@@ -246,7 +246,7 @@ public class CameraFollow : MonoBehaviour
             counter = 0f;
             cur_start_point = cur_start_point + 2;
 
-            if(cur_start_point >= 6) {
+            if(cur_start_point >= CameraStartPoints.Length) {
                 CameraFollow.start_view = false;
                 return;
             } else {

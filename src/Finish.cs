@@ -327,21 +327,21 @@ public class Finish : GUIPanel
         // 2. если мы на втором этапе
         //      проверка: наша машина находится в финальном положении гонки и очки дрифта равняются или больше 2000  
 		bool tutorialCompleted = GameManager.tutorialStatus == 0
-            ? ( !RaceTime.timeIsOut && DriftPoints.endRaceScore() >= 2000 )
-            : ( currentCarOnFinish == 1 && DriftPoints.endRaceScore() >= 2000 );
+            ? ( !RaceTime.timeIsOut && DriftPoints.endRaceScore() >= CC.TRAINING_DRIFT_POINTS_1 )
+            : ( currentCarOnFinish == 1 && DriftPoints.endRaceScore() >= CC.TRAINING_DRIFT_POINTS_2 );
 		
 		string successText = (GameManager.tutorialStatus == 0) 
             ? LocalizationNFD.instance.training_done_first() 
             : LocalizationNFD.instance.training_done_second();
 		string errorText   = (GameManager.tutorialStatus == 0) 
-            ? string.Format(LocalizationNFD.instance.training_fail_first(), 2000) 
-            : string.Format(LocalizationNFD.instance.training_fail_second(), 2000);
+            ? string.Format(LocalizationNFD.instance.training_fail_first(), CC.TRAINING_DRIFT_POINTS_1) 
+            : string.Format(LocalizationNFD.instance.training_fail_second(), CC.TRAINING_DRIFT_POINTS_2);
 		
 		DebugPanel.Print("Tutorial completed "+tutorialCompleted);
 
 		StartConditionsTutorial();		
 		// Both format arguments are 2000; the success text ignores it if it has no placeholder.
-		placeLabel.GetComponent<UILabel>().text = string.Format((tutorialCompleted) ? successText : errorText, (GameManager.tutorialStatus == 0) ? 2000 : 2000);		
+		placeLabel.GetComponent<UILabel>().text = string.Format((tutorialCompleted) ? successText : errorText, (GameManager.tutorialStatus == 0) ? CC.TRAINING_DRIFT_POINTS_1 : CC.TRAINING_DRIFT_POINTS_2);		
 		placeLabel.transform.localScale = new Vector3(25, 25, 0);						
 		// On success only the main menu button is offered, on failure only restart.
 		mainMenuButton.SetActive(tutorialCompleted);

@@ -161,7 +161,7 @@ public class GameManager : MonoBehaviour
             UserData.currentRace = 0;
             UserData.currentCarIndex = CC.getCarIndex("Supercar MP4-12");
             rInfo = new RaceLocalInfo();
-            rInfo.objective = new RaceObjectives().AddObjective(ObjectiveType.DriftPoints, 2000);
+            rInfo.objective = new RaceObjectives().AddObjective(ObjectiveType.DriftPoints, CC.TRAINING_DRIFT_POINTS_1);
             foreach (GameObject go in GameObject.FindGameObjectsWithTag(TAG_ENEMY_CAR)) {
                 go.SetActive(false);
             }
@@ -172,7 +172,7 @@ public class GameManager : MonoBehaviour
             UserData.currentRace = 0;
             UserData.currentCarIndex = CC.getCarIndex("Supercar MP4-12");
             rInfo = new RaceLocalInfo();
-            rInfo.objective = new RaceObjectives().AddObjective(ObjectiveType.DriftPoints, 2000);
+            rInfo.objective = new RaceObjectives().AddObjective(ObjectiveType.DriftPoints, CC.TRAINING_DRIFT_POINTS_2);
             foreach (GameObject go in GameObject.FindGameObjectsWithTag(TAG_ENEMY_CAR)) {
                 go.SetActive(true);
             }

@@ -45,7 +45,7 @@ public class LoadScene : MonoBehaviour
 		// Three cities. Each city and mode pair adds as many scenes as
 		// CC.NUMBER_OF_RACES_IN_THE_CITY lists, named like "Scene_Drift01_01" for the first drift
 		// race of the first city.
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < CC.MAX_NUMBER_OF_CITIES; i++)
 		{
 			foreach (RaceMode mode in Enum.GetValues(typeof(RaceMode)))
 			{

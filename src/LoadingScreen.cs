@@ -45,7 +45,7 @@ public class LoadingScreen : GUIPanel {
 		
 		int totalStars = 0;
 		int howManyStarsCanBeGathered = 0;
-		for(int i = 0; i <3; i++)
+		for(int i = 0; i <CC.MAX_NUMBER_OF_CITIES; i++)
 		{
 			totalStars += UserData.GetStarsEarnedNumInTier(i);
 			howManyStarsCanBeGathered += CC.GetStarsMaxInTier(i);

@@ -80,7 +80,7 @@ using System;
 			
 			// Starts at 1 because tier 0 needs no unlock; c + 1 is the tier number shown to the
 			// player.
-			for(int c = 1; c < 3; c++){
+			for(int c = 1; c < CC.MAX_NUMBER_OF_CITIES; c++){
 				if(UserData.playerStars >= CC.STARS_TO_OPEN_CITY[c] && !UserData.unlockedCities[c])               
 	                Notification.AddNote(NotificationInfo.InfoType.UNLOCKED_CITY, string.Empty, (c + 1).ToString(), c);
 	        }
@@ -102,7 +102,7 @@ using System;
 				isAllWin.Add(mode, true);
 				isAllWinPerfect.Add(mode, true);
 			}
-			for(int c = 0; c < 3; c++){
+			for(int c = 0; c < CC.MAX_NUMBER_OF_CITIES; c++){
 				foreach(RaceMode mode in System.Enum.GetValues(typeof(RaceMode))){
 					// Each mode counts as won only if it is won in all three cities.
 					for(int i =0; i < CC.NUMBER_OF_RACES_IN_THE_CITY[c][mode]; i++){

@@ -187,11 +187,11 @@ using System.Collections.Generic;
 			}
 			PlayerPrefs.SetInt(regkey_controlType, controlType);
 				// Control type 2 always needs auto acceleration.
-				if(controlType == 2 && !autoACBox.isChecked)
+				if(controlType == (int)VirtualJoystickRegion.ControlTypes.ScreenEdges && !autoACBox.isChecked)
 					autoACBox.isChecked = true;
 				// Any control type other than 0 turns camera control off, except during initial
 				// setup.
-				if(!isInitState && controlType != 0)
+				if(!isInitState && controlType != (int)VirtualJoystickRegion.ControlTypes.Accelerometer)
 					camControlBox.isChecked = false;
             PlayerPrefs.Save();
 		}

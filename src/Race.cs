@@ -153,7 +153,7 @@ public class Race : GUIPanel {
 		// Each step waits one second, then shows "3", "2", "1" and "GO" with the matching beep.
 		// beepSounds therefore needs at least four clips, and the cars are released only after
 		// "GO".
-		for (int i = 0; i < 4; i++) 
+		for (int i = 0; i < countText.Length; i++) 
 		{
 			yield return new WaitForSeconds (1);
 			label321.GetComponent<UILabel>().text = countText[i];

@@ -54,7 +54,7 @@ public class RaceMap : GUIPanel {
 		
 		// Tiers are added in name order TierBgr1..TierBgr3, so tiers[i] is tier i. A missing
 		// background shortens the list, and the index lookups later go out of range.
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < CC.MAX_NUMBER_OF_CITIES; i++)
 		{
 			for (int j = 0; j < transform.childCount; j++)
 			{
@@ -81,8 +81,8 @@ public class RaceMap : GUIPanel {
 		
 		// Layouts differ between 16:9 and other aspect ratios; on other ratios the upgrade button
 		// sits at the same place on every tier.
-		modeButtonsStartPosition = new List<KeyValuePair<RaceMode, Vector3>>[3];
-		upgradeButtonStartPosition = new Vector3[3];
+		modeButtonsStartPosition = new List<KeyValuePair<RaceMode, Vector3>>[CC.MAX_NUMBER_OF_CITIES];
+		upgradeButtonStartPosition = new Vector3[CC.MAX_NUMBER_OF_CITIES];
 		
 		curTierLabelScale = curTierLabel.transform.localScale;
 		

@@ -46,13 +46,13 @@ public class Tutorial : MonoBehaviour
     {
         switch (triggerName)
         {
-            case "1_1": Tooltip.ShowText(string.Format(LocalizationNFD.instance.training_welcome(),2000), LocalizationNFD.instance.misc_welcome()); break;
+            case "1_1": Tooltip.ShowText(string.Format(LocalizationNFD.instance.training_welcome(),CC.TRAINING_DRIFT_POINTS_1), LocalizationNFD.instance.misc_welcome()); break;
             case "1_2": Tooltip.AddImage("controls_brake",new Vector3(100,60,0)); Tooltip.ShowText(LocalizationNFD.instance.training_use_brake(), LocalizationNFD.instance.misc_attention()); break;
             case "1_3": Tooltip.ShowText(LocalizationNFD.instance.training_drift_points(), LocalizationNFD.instance.misc_drift_points()); break;
             case "1_4": Tooltip.ShowText(LocalizationNFD.instance.training_options(), LocalizationNFD.instance.options_title()); break;
             // A listed name without a case, such as 2_2, shows nothing but still disables its
             // trigger.
-            case "2_1": Tooltip.ShowText(string.Format(LocalizationNFD.instance.training_opponents(),2000), string.Empty); break;
+            case "2_1": Tooltip.ShowText(string.Format(LocalizationNFD.instance.training_opponents(),CC.TRAINING_DRIFT_POINTS_2), string.Empty); break;
         }
     }
 }
