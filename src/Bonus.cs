@@ -319,8 +319,8 @@ public class Bonus : MonoBehaviour
         // classID is treated as a power of two; its base-2 log, rounded, is the position of the
         // class in CarClassesEnum. For example classID 4 gives log2 4 = 2, the third enum value. A
         // classID of zero or below, or a position past the enum's end, makes the lookup fail.
-        int num = (int)Math.Round(Math.Log((double)CC.CARS[UserData.currentCarIndex].classID, 2));
-        return BonusUpgradePrice[(CarClassesEnum)Enum.GetValues(typeof(CarClassesEnum)).GetValue(num)];
+        int classIndex = (int)Math.Round(Math.Log(CC.CARS[UserData.currentCarIndex].classID, 2));
+        return BonusUpgradePrice[(CarClassesEnum)Enum.GetValues(typeof(CarClassesEnum)).GetValue(classIndex)];
     }
 
     public void MaxUpgradeFeature()

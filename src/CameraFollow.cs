@@ -216,9 +216,7 @@ public class CameraFollow : MonoBehaviour
         if(direction == true) k = -1;
         float y = player_transform.position.y + player_transform.forward.y * distance * k + camera_height;
 
-        Vector3 p = new Vector3(x, y, z);
-
-        return p;
+        return new Vector3(x, y, z);
     }
 
     void CameraStartMoving() {

@@ -126,7 +126,7 @@ public class Dealer : GUIPanel
                 {
                     for (int i = 0; i < mbs.Length; i++)
                     {
-                        ((MonoBehaviour)mbs[i]).enabled = false;
+                        mbs[i].enabled = false;
                     }
                 }
 
@@ -135,7 +135,7 @@ public class Dealer : GUIPanel
                 {
                     for (int i = 0; i < audios.Length; i++)
                     {
-                        ((AudioSource)audios[i]).enabled = false;
+                        audios[i].enabled = false;
                     }
                 }
 

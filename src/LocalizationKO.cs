@@ -379,7 +379,7 @@ public class LocalizationKO : LocalizationBase
 		// mode_name. A value that is not defined in the enum makes IndexOf return -1 and the
 		// lookup throw.
 		return modes[Array.IndexOf(Enum.GetValues(typeof(RaceMode)), UserData.currentMode)]
-			+ " "+(i == -1? ((int)UserData.currentRace + 1).ToString() : i.ToString());
+			+ " "+(i == -1? (UserData.currentRace + 1).ToString() : i.ToString());
 	}
 	
 	public override string info_opponents_title ()
@@ -403,9 +403,9 @@ public class LocalizationKO : LocalizationBase
 	/// </summary>
 	public override string placesString( int place)
 	{
-		return ((string[])( new String[] {"1차 자리",
+		return new String[] {"1차 자리",
 			"2차 자리",
-			"3차 자리"}))[place];
+			"3차 자리"}[place];
 	} 
 
 	/// <summary>
@@ -413,11 +413,11 @@ public class LocalizationKO : LocalizationBase
 	/// </summary>
 	public override string placesInRaceString (int place)
 	{
-		return ((string[])( new String[] {"1차", 
+		return new String[] {"1차", 
 			"2차",
 			"3차",
 			"4차",
-			"5차"}))[place];
+			"5차"}[place];
 	}
 	
 	public override string info_requirements_car ()

@@ -12,7 +12,7 @@ using UnityEngine;
 			PanelType = global::PanelType.PAUSE;
 			if(GameManager.tutorialStatus >= 2){
 				// Tier is stored zero-based and shown one-based.
-				currentRacelabel.text = string.Format("{0} {1}   {2}", LocalizationNFD.instance.info_tier(),  (int)UserData.currentTier + 1, LocalizationNFD.instance.info_race_title());
+				currentRacelabel.text = string.Format("{0} {1}   {2}", LocalizationNFD.instance.info_tier(),  UserData.currentTier + 1, LocalizationNFD.instance.info_race_title());
 				
 			}
 			else{

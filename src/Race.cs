@@ -187,8 +187,7 @@ public class Race : GUIPanel {
 
 		for(int i = 0; i < enemyCarGOs.Length; i++)
 		{
-			Rigidbody enemyCarR = DT.FindComponentInObject<Rigidbody>(enemyCarGOs[i].transform, "");
-			fixedCars[i+1] = enemyCarR;
+			fixedCars[i+1] = DT.FindComponentInObject<Rigidbody>(enemyCarGOs[i].transform, "");
 		}
 		PanelChanger.currentPanelType = PanelType;
 		FixCars(true);

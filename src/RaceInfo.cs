@@ -197,7 +197,7 @@ public class RaceInfo : GUIPanel
 					this.placesL[i].GetComponent<UILabel>().text = Utils.Color32ToString(Utils.colorBlue) + LocalizationNFD.instance.placesString(i);
 					break;
 				case RaceMode.Drift:
-				this.placesL[i].GetComponent<UILabel>().text = string.Format("{0}. {1}{2}", ((i + 1)), Utils.Color32ToString(Utils.colorBlue), (float)CC.VictoryConditions[mode][levelCity][levelRace][i] * CC.VictoryConditionsCoeff[mode]);
+				this.placesL[i].GetComponent<UILabel>().text = string.Format("{0}. {1}{2}", ((i + 1)), Utils.Color32ToString(Utils.colorBlue), CC.VictoryConditions[mode][levelCity][levelRace][i] * CC.VictoryConditionsCoeff[mode]);
 					break;
 				case RaceMode.Time:
 					// The condition is cast to int before multiplying, so any fraction is dropped;

@@ -40,7 +40,7 @@ public class SpriteFeature : MonoBehaviour
     void Update()
     {
         timePassed += Time.deltaTime;
-        if ((float)(timePassed / ((animationTime < minPeriod ? minPeriod : animationTime) + rndValue)) >= 1.0f)
+        if ((timePassed / ((animationTime < minPeriod ? minPeriod : animationTime) + rndValue)) >= 1.0f)
         {
             timePassed = 0;
             rndValue = (float)(new System.Random(DateTime.Now.Millisecond).NextDouble() * periodRange);

@@ -86,7 +86,7 @@ public class Utils:MonoBehaviour{
 	}
 	
 	public static float Percent2float(int p) {
-		return ((float)p / 100f);
+		return (p / 100f);
 	}
 	/// <summary>
 	/// Coroutine lasting about 3.7 s: a 0.6 s drop-in from double size and 30 units below, eight
@@ -95,7 +95,7 @@ public class Utils:MonoBehaviour{
 	public static System.Collections.IEnumerator ShakeEffect(UILabel label, string text, int normalScaleXY, int appearScaleXY, Color32 color) {
 		Vector3 pos = label.gameObject.transform.localPosition;
 		Vector3 size = new Vector3(appearScaleXY, appearScaleXY, 0);
-		label.color = (Color)color;
+		label.color = color;
 		label.gameObject.transform.localScale = size * 2;
 		label.gameObject.transform.localPosition = pos + new Vector3(0, -30, 0);
 		label.text = text;
@@ -133,8 +133,7 @@ public class Utils:MonoBehaviour{
 	}
 	
 	public static float GetRand(float coeff) {
-		float r = coeff * UnityEngine.Random.Range(-0.5f, 0.5f);
-		return r;
+		return coeff * UnityEngine.Random.Range(-0.5f, 0.5f);
 	}
 	
 	/// <summary>
