@@ -55,7 +55,7 @@ public class SpriteFeature : MonoBehaviour
                     HOTween.To(gameObject.transform, animationTime / (shakeCount * 2), new TweenParms().Prop("localScale", new Vector3(scale1.x, scale1.y, 1)).Ease(EaseType.Linear).Loops(shakeCount * 2, LoopType.Yoyo));
                     break;
                 case FeatureType.Rotation:
-                    // Next(2) gives 0 or 1. A 0 becomes -1 only when both directions are allowed,
+                    // Range(0, 2) gives 0 or 1. A 0 becomes -1 only when both directions are allowed,
                     // so direction is always -1 or 1.
                     direction = UnityEngine.Random.Range(0, 2);
                     if (direction == 0)

@@ -406,10 +406,10 @@ public class UserData : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Prize money for places 1..3. The game's own formula is not in its code; this plain one grows
-	/// with the city and the race: first place (PRIZE_START_SUM + PRIZE_START_DELTA * tier) * 100
-	/// plus a tenth of that per race, second place a half and third a quarter of it. Tier 0 race 0
-	/// pays 2500 / 1250 / 625, tier 1 race 0 pays 25000 first.
+	/// Prize money for places 1..3, growing with the city and the race: first place
+	/// (PRIZE_START_SUM + PRIZE_START_DELTA * tier) * 100 plus a tenth of that per race, second
+	/// place a half and third a quarter of it. Tier 0 race 0 pays 2500 / 1250 / 625, tier 1 race 0
+	/// pays 25000 first.
 	/// </summary>
 	static int[] GetPrizes(int tier, int race) {
 		int first = (CC.PRIZE_START_SUM + CC.PRIZE_START_DELTA * tier) * 100;
