@@ -129,17 +129,17 @@ public class CameraFollow : MonoBehaviour
                 }
 
                 /* calculate camera angle to car*/
-                float a;
+                float target_angle;
                 if(direction == true) {
-                    a = player_transform.eulerAngles.y;
-                } else a = Mathf.Repeat(player_transform.eulerAngles.y + 180f, 360f);
+                    target_angle = player_transform.eulerAngles.y;
+                } else target_angle = Mathf.Repeat(player_transform.eulerAngles.y + 180f, 360f);
 
 
                 // The smoothing velocity is reset each frame, so SmoothDampAngle acts as a plain
                 // per-frame ease with no carried momentum.
                 velocity = Vector3.zero;
                 float angle_y = cam.eulerAngles.y;
-                angle_y = Mathf.SmoothDampAngle(angle_y, a, ref velocity.x, rotation_time);
+                angle_y = Mathf.SmoothDampAngle(angle_y, target_angle, ref velocity.x, rotation_time);
 
                 /* if car on ground - update camera position*/
                 if(fly == false) {

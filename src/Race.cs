@@ -193,7 +193,7 @@ public class Race : GUIPanel {
 		FixCars(true);
 	}
 
-	private void FixCars(bool flag)
+	private void FixCars(bool freeze)
 	{
 		if(fixedCars == null)
 		{
@@ -205,7 +205,7 @@ public class Race : GUIPanel {
 			// While frozen, cars keep only vertical movement, so they can settle under gravity but
 			// cannot drive or turn.
 			fixedCars[i].constraints = 
-				flag ? RigidbodyConstraints.FreezePositionX 
+				freeze ? RigidbodyConstraints.FreezePositionX 
 					| RigidbodyConstraints.FreezePositionZ 
 					| RigidbodyConstraints.FreezeRotation : RigidbodyConstraints.None;
 		}
@@ -227,19 +227,19 @@ public class Race : GUIPanel {
 		if (CameraFollow.fly_time > 0.5f && !freezed)
 		{
 			// Truncates, not rounds, to two decimals: a fly time of 1.239 becomes 123, then 1.23.
-			string text = (((int)(CameraFollow.fly_time*100))/100f).ToString();
+			string flyTimeText = (((int)(CameraFollow.fly_time*100))/100f).ToString();
 
 			// ToString drops trailing zeros, so "1" gets ".00" and "1.5" gets "0" to always show
 			// two decimals. A string with no dot that is longer than one character falls to the
 			// else branch.
-			if (text.Length == 1)
-				text += ".00";
-			else if (text.Substring (text.IndexOf ('.')+1).Length == 1)
-				text += "0";
+			if (flyTimeText.Length == 1)
+				flyTimeText += ".00";
+			else if (flyTimeText.Substring (flyTimeText.IndexOf ('.')+1).Length == 1)
+				flyTimeText += "0";
 
 
 			GameObject.FindGameObjectWithTag("DriftCurScore").GetComponent<UILabel>().text =
-				LocalizationNFD.instance.misc_fly () + text;
+				LocalizationNFD.instance.misc_fly () + flyTimeText;
 
 		}
 		// Slow motion only while airborne between 0.5 and 1.5 seconds, and not while paused. Once

@@ -32,10 +32,10 @@ public class RaceButton : PanelChanger
 			return;
 		}
 		
-		int indexr1 = 0;
+		int raceIndex = 0;
 		
 		UITable table = this.gameObject.transform.parent.gameObject.GetComponent<UITable>();
-		indexr1 = table.children.IndexOf(this.gameObject.transform);
+		raceIndex = table.children.IndexOf(this.gameObject.transform);
 
 		foreach (Transform child in table.children) {
 			child.gameObject.GetComponent<UIButton>().defaultColor = Utils.colorWhite;
@@ -43,7 +43,7 @@ public class RaceButton : PanelChanger
 
 		this.gameObject.GetComponent<UIButton>().defaultColor = Utils.colorCurrentRace;
 		
-		UserData.currentRace = indexr1;
+		UserData.currentRace = raceIndex;
 		RaceInfo.instance.ShowRaceInfo();
 		RaceListScroll.instance.UpdateRaceButtonsColors();
 	}

@@ -120,11 +120,11 @@ public class RaceInfo : GUIPanel
 			this.placesL[j].transform.localScale = valueNormalScale;
 		}
 		
-		foreach (GameObject obj in this.placesV)
+		foreach (GameObject placeValue in this.placesV)
 		{
-			obj.GetComponent<UILabel>().color = Utils.colorValueText;
-			obj.transform.localScale = new Vector3(0, 0, 0);
-			obj.GetComponent<UILabel>().text = string.Empty;			
+			placeValue.GetComponent<UILabel>().color = Utils.colorValueText;
+			placeValue.transform.localScale = new Vector3(0, 0, 0);
+			placeValue.GetComponent<UILabel>().text = string.Empty;			
 		}
 		
 		for (int k = 0; k < this.carsL.Count; ++k)
@@ -134,10 +134,10 @@ public class RaceInfo : GUIPanel
 			carsL[k].transform.localScale = valueNormalScale;
 		}
 		
-		foreach (GameObject obj in this.carsV)
+		foreach (GameObject carValue in this.carsV)
 		{
-			obj.GetComponent<UILabel>().text = string.Empty;
-			obj.transform.localScale = new Vector3(0, 0, 0);
+			carValue.GetComponent<UILabel>().text = string.Empty;
+			carValue.transform.localScale = new Vector3(0, 0, 0);
 		}
 		
 		this.reqN.GetComponent<UILabel>().text = string.Empty;
@@ -222,9 +222,9 @@ public class RaceInfo : GUIPanel
 		{
 			int[] carList = CC.AICars[UserData.currentTier][UserData.currentRace];
 			
-			foreach (int num2 in carList)
+			foreach (int aiCarIndex in carList)
 			{
-				this.oppCars.Add(CC.AICARS[num2]);
+				this.oppCars.Add(CC.AICARS[aiCarIndex]);
 			}
 		}
 		
@@ -430,9 +430,9 @@ public class RaceInfo : GUIPanel
 		// 58%; a zero maximum throws.
 		placesV[0].GetComponent<UILabel>().text = (UserData.GetStarsEarnedNumInTier(UserData.currentTier) * 100 / CC.GetStarsMaxInTier(UserData.currentTier)) + "%";
 		// Stars still missing to unlock the city; zero or less hides the row.
-		int i = CC.STARS_TO_OPEN_CITY[UserData.currentTier] - UserData.playerStars;
-		placesL[1].GetComponent<UILabel>().text = i > 0 ? LocalizationNFD.instance.info_tier_stars_to_unlock() : string.Empty;
-		placesV[1].GetComponent<UILabel>().text = i > 0 ? i.ToString() : string.Empty;
+		int starsToUnlock = CC.STARS_TO_OPEN_CITY[UserData.currentTier] - UserData.playerStars;
+		placesL[1].GetComponent<UILabel>().text = starsToUnlock > 0 ? LocalizationNFD.instance.info_tier_stars_to_unlock() : string.Empty;
+		placesV[1].GetComponent<UILabel>().text = starsToUnlock > 0 ? starsToUnlock.ToString() : string.Empty;
 		placesL[1].GetComponent<UILabel>().color = Utils.colorStarsNotEnough;
 		placesV[1].GetComponent<UILabel>().color = Utils.colorStarsNotEnough;
 		placesL[2].GetComponent<UILabel>().text = string.Empty;
@@ -477,9 +477,9 @@ public class RaceInfo : GUIPanel
 
 			case StartButtonState.Buy:
 				PanelChanger.CloseOpen(PanelType.RACE_LIST, PanelType.DEALER);
-				int num = CC.getCarIndex(sbCarName);
-				UserData.setCurrentCar(num);
-				DealerScroll.instance.CarSelected(num);
+				int carIndex = CC.getCarIndex(sbCarName);
+				UserData.setCurrentCar(carIndex);
+				DealerScroll.instance.CarSelected(carIndex);
 				break;
 
 			case StartButtonState.Start:

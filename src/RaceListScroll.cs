@@ -46,48 +46,48 @@ internal class RaceListScroll : GUIPanel
 
 			for (int i = 0; i < CC.NUMBER_OF_RACES_IN_THE_CITY[UserData.currentTier][this.previousMode]; i++)
 			{
-				GameObject obj2 = (GameObject) UnityEngine.Object.Instantiate(this.raceButtonPrefab);
-				RaceButton component = obj2.GetComponent<RaceButton>();
+				GameObject buttonObject = (GameObject) UnityEngine.Object.Instantiate(this.raceButtonPrefab);
+				RaceButton raceButton = buttonObject.GetComponent<RaceButton>();
 				
-				obj2.GetComponent<UIDragCamera>().draggableCamera = base.GetComponent<UIDragCamera>().draggableCamera;
-				obj2.transform.parent = base.transform;
+				buttonObject.GetComponent<UIDragCamera>().draggableCamera = base.GetComponent<UIDragCamera>().draggableCamera;
+				buttonObject.transform.parent = base.transform;
 				// Buttons are stacked 110 units apart starting at y -50, e.g. the third sits at
 				// -270.
-				obj2.transform.localPosition = new Vector3(195, -50 - 110 * i, -5);
-				obj2.transform.localScale = new Vector3(1, 1, 1);
-				component.raceName.text = LocalizationNFD.instance.info_race_title(i + 1);
-				int b4 = UserData.racesLocalInfo[UserData.currentTier][UserData.currentMode][i].stars;
+				buttonObject.transform.localPosition = new Vector3(195, -50 - 110 * i, -5);
+				buttonObject.transform.localScale = new Vector3(1, 1, 1);
+				raceButton.raceName.text = LocalizationNFD.instance.info_race_title(i + 1);
+				int stars = UserData.racesLocalInfo[UserData.currentTier][UserData.currentMode][i].stars;
 				RaceObjectives objs = CC.RacesObjectives[UserData.currentMode][UserData.currentTier][i];
 
 				// The fourth star slot only shows for races whose objectives reward stars; the
 				// star itself needs a record above 3.
 				if (objs != null && objs.rewardTypes.Contains(RewardType.Stars))
 				{
-					component.starB4.transform.localScale = new Vector3(30, 30, 1);
-					component.star4.transform.localScale = (b4 > 3) ? new Vector3(30, 30, 1) : new Vector3(0, 0, 0);
+					raceButton.starB4.transform.localScale = new Vector3(30, 30, 1);
+					raceButton.star4.transform.localScale = (stars > 3) ? new Vector3(30, 30, 1) : new Vector3(0, 0, 0);
 				}
 				else
 				{
-					component.starB4.transform.localScale = new Vector3(0, 0, 1);
-					component.star4.transform.localScale = new Vector3(0, 0, 1);
+					raceButton.starB4.transform.localScale = new Vector3(0, 0, 1);
+					raceButton.star4.transform.localScale = new Vector3(0, 0, 1);
 				}
 
-				component.star3.transform.localScale = (b4 > 2) ? new Vector3(30, 30, 1) : new Vector3(0, 0, 0);
-				component.star2.transform.localScale = (b4 > 1) ? new Vector3(30, 30, 1) : new Vector3(0, 0, 0);
-				component.star1.transform.localScale = (b4 > 0) ? new Vector3(30, 30, 1) : new Vector3(0, 0, 0);
-				component.bestTime.text = RaceTime.GetTimeString(UserData.racesLocalInfo[UserData.currentTier][this.previousMode][i].timeRecord);
-				component.bestDrift.text = LocalizationNFD.instance.text_drift() + ": " + UserData.racesLocalInfo[UserData.currentTier][this.previousMode][i].driftRecord;
+				raceButton.star3.transform.localScale = (stars > 2) ? new Vector3(30, 30, 1) : new Vector3(0, 0, 0);
+				raceButton.star2.transform.localScale = (stars > 1) ? new Vector3(30, 30, 1) : new Vector3(0, 0, 0);
+				raceButton.star1.transform.localScale = (stars > 0) ? new Vector3(30, 30, 1) : new Vector3(0, 0, 0);
+				raceButton.bestTime.text = RaceTime.GetTimeString(UserData.racesLocalInfo[UserData.currentTier][this.previousMode][i].timeRecord);
+				raceButton.bestDrift.text = LocalizationNFD.instance.text_drift() + ": " + UserData.racesLocalInfo[UserData.currentTier][this.previousMode][i].driftRecord;
 
 				// Sprint races unlock in sequence; other modes are always open.
 				if ((UserData.currentMode == RaceMode.Sprint && UserData.RaceIsInSequence(UserData.currentTier, i)) || UserData.currentMode != RaceMode.Sprint)
 				{
-					component.lockSprite.transform.localScale = new Vector3(0, 0, 0);
-					obj2.GetComponent<RaceButton>().enable = true;
+					raceButton.lockSprite.transform.localScale = new Vector3(0, 0, 0);
+					buttonObject.GetComponent<RaceButton>().enable = true;
 				}
 				else
 				{
-					component.lockSprite.transform.localScale = new Vector3(100, 100, 0);
-					obj2.GetComponent<RaceButton>().enable = false;
+					raceButton.lockSprite.transform.localScale = new Vector3(100, 100, 0);
+					buttonObject.GetComponent<RaceButton>().enable = false;
 				}
 			}
 		}
@@ -101,14 +101,14 @@ internal class RaceListScroll : GUIPanel
 		{
 			// Race index comes from the child's position in the UITable list, so that order must
 			// match the race order.
-			int num = base.GetComponent<UITable>().children.IndexOf(child);
-			child.FindChild("Background").GetComponent<UISprite>().color = (num == UserData.currentRace) ? Utils.colorCurrentRace : Utils.colorNormalRace;
-			child.FindChild("Background").GetComponent<SpriteFeature>().enabled = !this.scaleFull && (num == UserData.currentRace);
-			child.gameObject.GetComponent<SpriteFeature>().enabled = this.scaleFull && (num == UserData.currentRace);
+			int raceIndex = base.GetComponent<UITable>().children.IndexOf(child);
+			child.FindChild("Background").GetComponent<UISprite>().color = (raceIndex == UserData.currentRace) ? Utils.colorCurrentRace : Utils.colorNormalRace;
+			child.FindChild("Background").GetComponent<SpriteFeature>().enabled = !this.scaleFull && (raceIndex == UserData.currentRace);
+			child.gameObject.GetComponent<SpriteFeature>().enabled = this.scaleFull && (raceIndex == UserData.currentRace);
 
 			// Races the current car cannot enter override the highlight colour, even on the
 			// current race.
-			if (!RaceRequirement.CanPlay(UserData.currentCarData.title, UserData.currentMode, UserData.currentTier, num))
+			if (!RaceRequirement.CanPlay(UserData.currentCarData.title, UserData.currentMode, UserData.currentTier, raceIndex))
 			{
 				child.FindChild("Background").GetComponent<UISprite>().color = Utils.colorRestrictedRace;
 			}
@@ -117,9 +117,9 @@ internal class RaceListScroll : GUIPanel
 
 	public static void EnableColliders(bool enable)
 	{
-		foreach (GameObject obj2 in GameObject.FindGameObjectsWithTag("RaceCollider"))
+		foreach (GameObject colliderObject in GameObject.FindGameObjectsWithTag("RaceCollider"))
 		{
-			obj2.GetComponent<Collider>().enabled = enable;
+			colliderObject.GetComponent<Collider>().enabled = enable;
 		}
 	}
 

@@ -21,16 +21,16 @@ public class RacePlaces : MonoBehaviour {
 			list_correct = false;
 			return;
 		}
-		List<Transform> temp=new List<Transform>();
-		int temp_i;
+		List<Transform> numbered_points=new List<Transform>();
+		int point_num;
 		foreach (Transform wp in WayPointGroup.transform) {
 			// Only children whose names are non-zero integers count as waypoints. The check below
 			// requires them to run 1..N with no gaps.
-			if (int.TryParse(wp.name, out temp_i))
-				if (temp_i != 0)
-					temp.Add(wp);
+			if (int.TryParse(wp.name, out point_num))
+				if (point_num != 0)
+					numbered_points.Add(wp);
 		}
-		WPoints = temp.OrderBy(wp => int.Parse(wp.name)).ToList<Transform>();
+		WPoints = numbered_points.OrderBy(wp => int.Parse(wp.name)).ToList<Transform>();
 		for (int i=0; i<WPoints.Count; i++)
 		{
 			if (i!=int.Parse(WPoints[i].name)-1)
@@ -78,34 +78,34 @@ public class RacePlaces : MonoBehaviour {
 
 	string FindPlayerPlace()
 	{
-		List<PlayerStruct> temp_list = new List<PlayerStruct>();
+		List<PlayerStruct> unfinished_list = new List<PlayerStruct>();
 		foreach (PlayerStruct ps in Params)
 		{
 			if (!ps.finished)
-				temp_list.Add (ps);
+				unfinished_list.Add (ps);
 		}
-		int i=0;
-		int temp_list_count = temp_list.Count;
-		for (int j=0; j<temp_list_count; j++)
+		int place=0;
+		int unfinished_count = unfinished_list.Count;
+		for (int j=0; j<unfinished_count; j++)
 		{
-			string temp_name = FindTheBestPlayerName(temp_list);
-			if (temp_name=="Player")
+			string best_name = FindTheBestPlayerName(unfinished_list);
+			if (best_name=="Player")
 			{
-				i=j+1;
+				place=j+1;
 				break;
 			}
-			for (int k=0; k<temp_list.Count; k++)
-				if (temp_list[k].obj.name==temp_name)
+			for (int k=0; k<unfinished_list.Count; k++)
+				if (unfinished_list[k].obj.name==best_name)
 				{
-					temp_list.RemoveAt(k);
+					unfinished_list.RemoveAt(k);
 					break;
 				}
 		}
 
 		// Cars that have already finished count as ahead of the player. With 5 cars, 1 finished
 		// and the player second among the rest, the result is "3/5".
-		i += Params.Count - temp_list_count;
-		return i.ToString() + "/" + Params.Count.ToString();
+		place += Params.Count - unfinished_count;
+		return place.ToString() + "/" + Params.Count.ToString();
 	}
 
 	/// <summary>
@@ -120,15 +120,15 @@ public class RacePlaces : MonoBehaviour {
 			if (player.last_point > max_point)
 				max_point = player.last_point;
 		}
-		List<PlayerStruct> temp = new List<PlayerStruct>();
+		List<PlayerStruct> leaders = new List<PlayerStruct>();
 		foreach(PlayerStruct player in players_list)
 		{
 			if (player.last_point == max_point)
-				temp.Add(player);
+				leaders.Add(player);
 		}
-		List<PlayerStruct> temp3 = new List<PlayerStruct>();
-		temp3 = temp.OrderBy(s => s.distance).ToList();
-		return temp3[0].obj.name;
+		List<PlayerStruct> sorted_leaders = new List<PlayerStruct>();
+		sorted_leaders = leaders.OrderBy(s => s.distance).ToList();
+		return sorted_leaders[0].obj.name;
 	}
 
 	void Update () {

@@ -119,8 +119,8 @@ public class RaceRequirement
 			return false;
 		}
 
-		int tmpCarIndex = CC.getCarIndex(model);
-		if (tmpCarIndex == -1)
+		int carIndex = CC.getCarIndex(model);
+		if (carIndex == -1)
 		{
 			// If there is no car with the <model> name
 			Debug.Log("Net takoy mashini <" + model + ">");
@@ -133,7 +133,7 @@ public class RaceRequirement
 		{        
 			// A class passes when all its bits are in the mask; e.g. classID 0x20 against "48"
 			// gives 32 & 48 = 32.
-			return (CC.CARS[tmpCarIndex].classID & int.Parse(TrackReq)) == CC.CARS[tmpCarIndex].classID;
+			return (CC.CARS[carIndex].classID & int.Parse(TrackReq)) == CC.CARS[carIndex].classID;
 		}
 		else // else compare it with model
 		{         
@@ -160,14 +160,14 @@ public class RaceRequirement
 			for (int i = 0; i < CarClasses.Count; i++)
 			{
 				// Walks bits 1, 2, 4 ... in order, so output lists classes from A2 to C1.
-				int tmpHolder = (int)System.Math.Pow(2, i);
-				if ((tmpHolder & int.Parse(TrackReq)) == tmpHolder)
+				int classBit = (int)System.Math.Pow(2, i);
+				if ((classBit & int.Parse(TrackReq)) == classBit)
 				{
 					if (trackReqInString != string.Empty)
 					{
 						trackReqInString += ", ";
 					}
-					trackReqInString += CarClasses[tmpHolder];
+					trackReqInString += CarClasses[classBit];
 				}
 			}
 		}

@@ -29,30 +29,30 @@ public class RaceTriggers : MonoBehaviour
      /// The player is handled once; for any other tagged car each name counts only once toward
      /// carsOnFinish, so rival names must be unique.
      /// </summary>
-     void OnFinishTrigger(GameObject obj)
+     void OnFinishTrigger(GameObject car)
 	 {	 
-         if (obj.tag == "Player" && !playerFinished)
+         if (car.tag == "Player" && !playerFinished)
 		 {
              playerFinished = true;
              // Silences and stops player control but leaves physics on, with drag to slow the car
              // to rest.
-             obj.GetComponent<AudioSource>().volume = 0;
-             obj.GetComponent<CarSS>().SkidAudioSource.volume = 0;
-             obj.GetComponent<CarSS>().enabled = false;
-			 obj.GetComponent<Rigidbody>().drag = 1;
+             car.GetComponent<AudioSource>().volume = 0;
+             car.GetComponent<CarSS>().SkidAudioSource.volume = 0;
+             car.GetComponent<CarSS>().enabled = false;
+			 car.GetComponent<Rigidbody>().drag = 1;
 			 Finish.instance.ShowFinish(GameManager.tutorialStatus);
              Bonus.CanCreateUpgradeBonusBtn = true;
          }
-         else if (obj.tag != "Player")
+         else if (car.tag != "Player")
          {  
-             if (carNames.Contains(obj.name)) 
+             if (carNames.Contains(car.name)) 
                  return;
              
              // Rival engine sound fades over 5 seconds rather than cutting off.
-             HOTween.To(obj.GetComponent<AudioSource>(), 5, "volume", 0);
-           	obj.GetComponent<CarSSAI>().enabled = false;
-           	obj.GetComponent<Rigidbody>().drag = 2;
-             carNames.Add(obj.name);
+             HOTween.To(car.GetComponent<AudioSource>(), 5, "volume", 0);
+           	car.GetComponent<CarSSAI>().enabled = false;
+           	car.GetComponent<Rigidbody>().drag = 2;
+             carNames.Add(car.name);
              GameManager.carsOnFinish ++;
          }
      }
