@@ -594,7 +594,7 @@ public class LocalizationDE : LocalizationBase
 	
 	public override string loading_main_text(int n = -1)
 	{
-		string[] text = 
+		string[] tips = 
 		{ 
 			"Der erste Download kann etwas länger dauern...", 
 			"Vermeide Kollisionen mit Gegnern, um keine Geschwindigkeit zu verlieren.", 
@@ -608,7 +608,7 @@ public class LocalizationDE : LocalizationBase
 		// Entry 0, the first-download notice, is returned only when 0 is asked for. The random
 		// pick is Range(0, 7) + 1 for these eight texts, so it gives 1 to 7 and never 0. Any other
 		// n outside 0 to 7 throws IndexOutOfRangeException.
-		if (n != -1) return text[n]; else return text[UnityEngine.Random.Range(0, text.Length - 1) + 1];
+		if (n != -1) return tips[n]; else return tips[UnityEngine.Random.Range(0, tips.Length - 1) + 1];
 	}
 	
 	public override string loading_unpacking()

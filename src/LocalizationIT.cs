@@ -165,11 +165,11 @@ public class LocalizationIT : LocalizationBase
     {
         // The % operator keeps the sign, so -21 gives -21. The last character is still the digit
         // 1, so negatives follow the same rule.
-        int num1 = num%100;
-        // Takes the final character of the decimal text as the last digit. num1 always has at
-        // least one digit, so Substring never gets a negative start.
-        int prefLastDigit = int.Parse(num1.ToString().Substring(num1.ToString().Length - 1));
-        if ((prefLastDigit == 1) && (num1 != 11))
+        int lastTwoDigits = num%100;
+        // Takes the final character of the decimal text as the last digit. lastTwoDigits always
+        // has at least one digit, so Substring never gets a negative start.
+        int prefLastDigit = int.Parse(lastTwoDigits.ToString().Substring(lastTwoDigits.ToString().Length - 1));
+        if ((prefLastDigit == 1) && (lastTwoDigits != 11))
             return "stella";
         return "stelle";
     }

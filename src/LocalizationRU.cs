@@ -52,19 +52,19 @@ public class LocalizationRU : LocalizationBase
 	/// </summary>
 	public override string misc_stars(int num) {
 		// Only the last two digits matter: 111 behaves like 11 and 122 like 22.
-		int r = num % 100;
-		// Takes the last decimal digit of r; a negative num gives a negative r, whose string ends
-		// in a digit too, so t is still 0..9.
-		int t = Int32.Parse(r.ToString().Substring(r.ToString().Length - 1));
+		int lastTwoDigits = num % 100;
+		// Takes the last decimal digit of lastTwoDigits; a negative num gives a negative
+		// lastTwoDigits, whose string ends in a digit too, so lastDigit is still 0..9.
+		int lastDigit = Int32.Parse(lastTwoDigits.ToString().Substring(lastTwoDigits.ToString().Length - 1));
 		// Last digit 1 takes the singular, but 11 is excluded, so 1, 21, 101 give "звезда" while
 		// 11 and 111 do not.
-		if (t == 1 && r != 11) {
+		if (lastDigit == 1 && lastTwoDigits != 11) {
 			return "звезда";
 		}
 		// Last digit 2..4 takes the paucal form outside the teens: 2, 23, 104 give "звезды";
 		// 12..14 fall through to "звёзд".
-		if (t >= 2 && t <= 4) {
-			if (r < 10 || r > 20) {
+		if (lastDigit >= 2 && lastDigit <= 4) {
+			if (lastTwoDigits < 10 || lastTwoDigits > 20) {
 				return "звезды";
 			}
 		}
@@ -74,11 +74,11 @@ public class LocalizationRU : LocalizationBase
 	public override string misc_not_button () { 
 		// One of these variants is chosen at random on every call, so repeated taps can show
 		// different text.
-		List<string> r = new List<string> () {
+		List<string> variants = new List<string> () {
 			"Это не кнопка!",
 			"Это не кнопка! Нажми её, чтобы закрыть подсказку."
 		};
-		return r[UnityEngine.Random.Range (0, r.Count)];		 
+		return variants[UnityEngine.Random.Range (0, variants.Count)];		 
 	}
 	
 	public override string lauhcn_cache_not_found () { return "Кэш игры не найден! Удалите игру и попробуйте установить заново."; }
@@ -221,7 +221,7 @@ public class LocalizationRU : LocalizationBase
 	/// Passing n picks a specific tip, with 0 being the first-load notice; n must be within 0..7.
 	/// </summary>
 	public override string loading_main_text (int n = -1) {
-		var r = new String[] {
+		var tips = new String[] {
 			"Первая загрузка может занять некоторое время...",      			
 			"Избегайте столкновений с оппонентами, чтобы не потерять скорость.",
 			"Если выиграть гонку уже не получается, завершите её, чтобы получить бонус за дрифт.",
@@ -232,11 +232,11 @@ public class LocalizationRU : LocalizationBase
 			"Если нужны дополнительные деньги, старайтесь выполнять больше дрифта."
 		};
 		if (n != -1) {
-		return r[n];
+		return tips[n];
 	}
 		// Random.Range with ints excludes the upper bound, so this yields 1..7 and never the
 		// first-load notice at index 0.
-		return r[UnityEngine.Random.Range (0, r.Length - 1) + 1];		
+		return tips[UnityEngine.Random.Range (0, tips.Length - 1) + 1];		
 	}
 		
 	public override string loading_unpacking () { return "Распаковка..."; }
