@@ -257,10 +257,10 @@ namespace UnityEngine
 			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
 			if (!File.Exists(file))
 				return null;
-			TextAsset text = new TextAsset();
-			text.name = Path.GetFileName(path);
-			text.text = File.ReadAllText(file);
-			return text;
+			TextAsset textAsset = new TextAsset();
+			textAsset.name = Path.GetFileName(path);
+			textAsset.text = File.ReadAllText(file);
+			return textAsset;
 		}
 
 		public static Object Load(string path, Type type)

@@ -129,12 +129,12 @@ namespace UnityEngine
 		// An asset object tree: not in the scene, never woken; Instantiate makes live copies.
 		public static GameObject Prefab(Func<GameObject> builder)
 		{
-			bool was = buildingPrefab;
+			bool wasBuildingPrefab = buildingPrefab;
 			buildingPrefab = true;
 			try {
 				return builder();
 			} finally {
-				buildingPrefab = was;
+				buildingPrefab = wasBuildingPrefab;
 			}
 		}
 
