@@ -39,24 +39,24 @@ public class AdLangSelector : MonoBehaviour
 	}
 	
 	public void ChangeLanguage (Lang lang) {
-		foreach(LangObject obj in localizedBanners)
+		foreach(LangObject langObject in localizedBanners)
 		{
 			// Adds the rotator only once, so repeated language changes do not stack rotators.
-			if(obj.obj.GetComponent<AdRotator>() == null)
+			if(langObject.obj.GetComponent<AdRotator>() == null)
 			{
-				AdRotator rotator = obj.obj.AddComponent<AdRotator>();
+				AdRotator rotator = langObject.obj.AddComponent<AdRotator>();
 				rotator.Init(this);
 			}
 			// All groups are hidden first, so at most one is visible afterwards; an unmatched
 			// language shows none.
-			obj.obj.SetActive(false);
+			langObject.obj.SetActive(false);
 		}
 		
-		foreach(LangObject obj in localizedBanners)
+		foreach(LangObject langObject in localizedBanners)
 		{
-			if(obj.language == lang)
+			if(langObject.language == lang)
 			{
-				obj.obj.SetActive(true);
+				langObject.obj.SetActive(true);
 				break;
 			}
 		}

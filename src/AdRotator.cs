@@ -21,13 +21,13 @@ public class AdRotator : MonoBehaviour
 		int count = tr.childCount;
 		for(int i = 0; i < count; i++)
 		{
-			GameObject o = tr.GetChild(i).gameObject;
-			if(o != null)
+			GameObject child = tr.GetChild(i).gameObject;
+			if(child != null)
 			{
-				o.SetActive(false);
-				if(o.GetComponent<AdBanner>() != null && o.GetComponent<AdBanner>().IsAvailableOnCurrentPlatform())
+				child.SetActive(false);
+				if(child.GetComponent<AdBanner>() != null && child.GetComponent<AdBanner>().IsAvailableOnCurrentPlatform())
 				{
-					m_list.Add(o);
+					m_list.Add(child);
 				}
 			}
 		}
@@ -43,9 +43,9 @@ public class AdRotator : MonoBehaviour
 		m_options = ad.rotatorOptions;
 		m_timeToRotate = m_options.changeEverySeconds;
 
-		foreach(GameObject obj in m_list)
+		foreach(GameObject banner in m_list)
 		{
-			obj.GetComponent<AdBanner>().Init(m_ad);
+			banner.GetComponent<AdBanner>().Init(m_ad);
 		}
 	}
 

@@ -519,8 +519,8 @@ public abstract class CC  {
 			// The whole objectives list is walked, not only the first N races of the mode. A
 			// non-null star entry past the mode's race count still adds a star, so unused trailing
 			// slots must stay null.
-			foreach (var obj in RacesObjectives[(RaceMode)mode][tier])
-				summ += (obj != null && obj.rewardTypes.Contains(RewardType.Stars)) ? 1 : 0;
+			foreach (var objectives in RacesObjectives[(RaceMode)mode][tier])
+				summ += (objectives != null && objectives.rewardTypes.Contains(RewardType.Stars)) ? 1 : 0;
 		}
 		return summ;
 	}
@@ -532,8 +532,8 @@ public abstract class CC  {
 	public static int GetStarsMaxInTierMode(int tier, RaceMode mode)
 	{
 		int summ = NUMBER_OF_RACES_IN_THE_CITY[tier][mode] * MAX_NUMBER_OF_EARNED_STARS_PER_RACE;
-		foreach (var obj in RacesObjectives[mode][tier])
-			summ += (obj != null && obj.rewardTypes.Contains(RewardType.Stars)) ? 1 : 0;
+		foreach (var objectives in RacesObjectives[mode][tier])
+			summ += (objectives != null && objectives.rewardTypes.Contains(RewardType.Stars)) ? 1 : 0;
 		return summ;
 	}
 	

@@ -16,26 +16,26 @@ public class ControlCrash : MonoBehaviour {
 		// Only objects that are active and tagged at load are set up.
 		objects = GameObject.FindGameObjectsWithTag ( tagName ) ;
 		
-		foreach ( GameObject obj in objects ) {
-			parts = obj.GetComponentsInChildren < BoxCollider > () ;
+		foreach ( GameObject taggedObject in objects ) {
+			parts = taggedObject.GetComponentsInChildren < BoxCollider > () ;
 			// Only trigger box colliders get a crashForPart; an object with no box collider gets
 			// one on itself.
 			if ( parts.Length > 0 ) {
 				foreach ( BoxCollider p in parts ) {
 					if ( p.isTrigger ) {
 						GameObject mp = p.gameObject ;
-						crashForPart tmp = mp.AddComponent <crashForPart> () ;
-						tmp.crashPrefab        = crashPrefab ;
-						tmp.myObject           = mp ;
-						tmp.speedForDestroy    = speedForDestroy ;
+						crashForPart crashScript = mp.AddComponent <crashForPart> () ;
+						crashScript.crashPrefab        = crashPrefab ;
+						crashScript.myObject           = mp ;
+						crashScript.speedForDestroy    = speedForDestroy ;
 					}
 				}
 			} else {
-				GameObject mp = obj.gameObject ;
-				crashForPart tmp = mp.AddComponent <crashForPart> () ;
-				tmp.crashPrefab        = crashPrefab ;
-				tmp.myObject           = obj ;
-				tmp.speedForDestroy    = speedForDestroy ;
+				GameObject mp = taggedObject.gameObject ;
+				crashForPart crashScript = mp.AddComponent <crashForPart> () ;
+				crashScript.crashPrefab        = crashPrefab ;
+				crashScript.myObject           = taggedObject ;
+				crashScript.speedForDestroy    = speedForDestroy ;
 			}
 		}
 		

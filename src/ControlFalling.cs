@@ -14,13 +14,13 @@ public class ControlFalling : MonoBehaviour {
 		
 		objects = GameObject.FindGameObjectsWithTag ( tagName ) ;
 		
-		foreach ( GameObject obj in objects ) {
+		foreach ( GameObject taggedObject in objects ) {
 			// Each tagged object gets a Falling script sharing this sound and mass; physics starts
 			// only on contact.
-			Falling fallingScript = obj.AddComponent < Falling > () ;
+			Falling fallingScript = taggedObject.AddComponent < Falling > () ;
 			fallingScript.audioHit = fallingSound ;
 			fallingScript.mass = mass ;
-			fallingScript.myObject = obj ;
+			fallingScript.myObject = taggedObject ;
 		}
 		
 	}

@@ -36,12 +36,12 @@ public class DT {
 			return "(null)";
 		}
 
-		string str = tr.name;
+		string fullName = tr.name;
 		for (Transform parent = tr.parent; parent != null; parent = parent.parent) {
-			str = parent.name + "/" + str;
+			fullName = parent.name + "/" + fullName;
 		}
 
-		return str;
+		return fullName;
 	}
 
 	/// <summary>
@@ -303,8 +303,8 @@ public class DT {
 	/// </summary>
 	public static T FindComponent<T>(GameObject context, string objectPathAndName, bool silentMode = false)
 		where T : Component {
-		GameObject obj = GameObject.Find(objectPathAndName);
-		if (obj == null) // The object does not exist
+		GameObject foundObject = GameObject.Find(objectPathAndName);
+		if (foundObject == null) // The object does not exist
 		{
 			if (!silentMode) {
 				string err_string = "Not found object '{0}' (parent for component <{1}>)";
@@ -319,7 +319,7 @@ public class DT {
 			return null;
 		}
 
-		T result = obj.GetComponent<T>();
+		T result = foundObject.GetComponent<T>();
 
 		if (!silentMode && result == null) {
 			// Placeholders are numbered so the arguments keep the same order as in the first

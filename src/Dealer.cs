@@ -168,16 +168,16 @@ public class Dealer : GUIPanel
     {
         Debug.Log("Shop Item " + shopIndex + ": " + UserData.shopCarsData[shopIndex].title + " added to garage");
 
-        // Despite the name, this holds a global car index, which keys ownedCars.
-        int garageIndex = UserData.getGlobalIndex(shopIndex);
+        // A global car index, which keys ownedCars.
+        int globalIndex = UserData.getGlobalIndex(shopIndex);
 
-        UserData.ownedCars[garageIndex] = true;
+        UserData.ownedCars[globalIndex] = true;
         UserData.SaveOwnedCarsData();
         // Owned data is saved and then reread, so the derived owned lists are current before the
         // garage index is looked up.
         UserData.ReadOwnedCarsData();
 
-        UserData.currentCarGarageIndex = UserData.getGarageIndexFromGlobal(garageIndex);
+        UserData.currentCarGarageIndex = UserData.getGarageIndexFromGlobal(globalIndex);
 
         // The scroll list is rebuilt on its next Open instead of immediately.
         DealerScroll.needToUpdate = true;

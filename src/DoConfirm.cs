@@ -40,10 +40,10 @@ class DoConfirm : PanelChanger
             case ToConfirmButton.confirmType.SHOP_VALIDATION:
                 // CloseOpen overwrites prevPanelType, so it is saved and restored to let the shop
                 // return to the earlier screen.
-                PanelType tmp = prevPanelType;
+                PanelType savedPrevPanelType = prevPanelType;
                 CloseOpen(currentPanelType, PanelType.SHOP);
-                prevPanelType = tmp;
-                GUIExcludingPanel.from = tmp;
+                prevPanelType = savedPrevPanelType;
+                GUIExcludingPanel.from = savedPrevPanelType;
                 break;
         }
     }

@@ -76,21 +76,21 @@ public class GameManager : MonoBehaviour
 
     public static void CheckComponents() {
         Debug.Log("CheckComponents");
-        GameObject tempComponent = null;
+        GameObject createdObject = null;
         if (GameObject.Find("Music") == null) {
-            tempComponent = (GameObject)Instantiate((GameObject)Resources.Load("Music"));
-            tempComponent.name = "Music";
+            createdObject = (GameObject)Instantiate((GameObject)Resources.Load("Music"));
+            createdObject.name = "Music";
             DebugPanel.Print("Created Music");
         }
         if (GameObject.Find("Sound") == null) {
-            tempComponent = (GameObject)Instantiate((GameObject)Resources.Load("Sound"));
-            tempComponent.name = "Sound";
+            createdObject = (GameObject)Instantiate((GameObject)Resources.Load("Sound"));
+            createdObject.name = "Sound";
             DebugPanel.Print("Created Sound");
         }
         if (GameObject.Find("UserData") == null) {
             DebugPanel.Print("Creating UserData");
-            tempComponent = new GameObject("UserData");
-            tempComponent.AddComponent<UserData>();
+            createdObject = new GameObject("UserData");
+            createdObject.AddComponent<UserData>();
         }
     }
 

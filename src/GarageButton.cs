@@ -16,7 +16,7 @@ public class GarageButton : MonoBehaviour
             return;
         }
         // The slot's position among its UITable siblings is mapped to a garage car index.
-        int carIndex = gameObject.transform.parent.gameObject.GetComponent<UITable>().children.IndexOf(gameObject.transform);
+        int slotIndex = gameObject.transform.parent.gameObject.GetComponent<UITable>().children.IndexOf(gameObject.transform);
         string carName = gameObject.transform.FindChild("CarName").GetComponent<UILabel>().text;
         // An empty slot has no car name and opens the dealer to buy one.
         if (carName == string.Empty)
@@ -25,7 +25,7 @@ public class GarageButton : MonoBehaviour
         }
         else
         {
-            UserData.currentCarGarageIndex = Garage.getCarIndex(carIndex);
+            UserData.currentCarGarageIndex = Garage.getCarIndex(slotIndex);
             UserData.setCurrentCar(UserData.getGlobalIndexFromGarage(UserData.currentCarGarageIndex));
             PanelChanger.CloseOpen(PanelType.GARAGE, PanelType.MAIN);
             Bonus.instance.BonusComplete(BonusTypes.BonusUpgrade, -1);

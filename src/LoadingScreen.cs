@@ -37,9 +37,9 @@ public class LoadingScreen : GUIPanel {
 	protected override void Open() {
 		base.Open();
 		GameObject go = GameObject.Find("Panel - Top");
-		GUIPanel dl = go.GetComponent<GUIPanel>();
+		GUIPanel topPanel = go.GetComponent<GUIPanel>();
 		
-		dl.playTransition(true, 0.2F, 0.3F);
+		topPanel.playTransition(true, 0.2F, 0.3F);
 		
 		tipsLabel.text = LocalizationNFD.instance.loading_main_text(-1);
 		

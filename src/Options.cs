@@ -210,8 +210,8 @@ using System.Collections.Generic;
 				return;
 			// Reads the saved control type, so OnControlsChange must save before this handler runs
 			// for the rule to hold.
-			VirtualJoystickRegion.ControlTypes controlTypeTmp = (VirtualJoystickRegion.ControlTypes) PlayerPrefs.GetInt(regkey_controlType);
-			if(controlTypeTmp == VirtualJoystickRegion.ControlTypes.ScreenEdges)
+			VirtualJoystickRegion.ControlTypes savedControlType = (VirtualJoystickRegion.ControlTypes) PlayerPrefs.GetInt(regkey_controlType);
+			if(savedControlType == VirtualJoystickRegion.ControlTypes.ScreenEdges)
 				autoACBox.isChecked = true;
             autoAccel = autoACBox.isChecked;
 			if(GameManager.isRace)

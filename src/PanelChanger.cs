@@ -210,20 +210,20 @@ public class PanelChanger : MonoBehaviour {
 			GUIPanel.cameFrom = PanelType.NONE;
 		}
 		
-		string flag = string.Empty;
-		string flag1 = string.Empty;
+		string hideFlag = string.Empty;
+		string showFlag = string.Empty;
 		float hideDelay = 0f;
 		float showDelay = 0f;
 		float hideAnimTime = 0.5f;
 		float showAnimTime = 0.5f;
-		// force never changes, so the hide side is always immediate. Only the show side can be
-		// queued (SHOP→INFO, GARAGE→DEALER).
-		bool force = true, force1 = true;
+		// hideForce never changes, so the hide side is always immediate. Only the show side can
+		// be queued (SHOP→INFO, GARAGE→DEALER).
+		bool hideForce = true, showForce = true;
 		
 		if (from == PanelType.DEALER) {
 
 			if (to == PanelType.CONFIRM || to == PanelType.SHOP) {
-				flag = "temporary";		
+				hideFlag = "temporary";		
 			}
 		}
 		
@@ -240,7 +240,7 @@ public class PanelChanger : MonoBehaviour {
 		
 		if (from == PanelType.CONFIRM && to == PanelType.UPGRADE) 
 		{
-			force1 = true;
+			showForce = true;
 		}			
 		if (from == PanelType.MAIN && to == PanelType.OPTIONS)
 		{
@@ -268,7 +268,7 @@ public class PanelChanger : MonoBehaviour {
 		}		
 		if (from == PanelType.SHOP && to == PanelType.INFO)
 		{
-			force1 = true;
+			showForce = true;
 		}
 		
 		if (from == PanelType.OPTIONS && to == PanelType.MAIN)
@@ -299,11 +299,11 @@ public class PanelChanger : MonoBehaviour {
 			showDelay = 0.7f;
 		}
 		if (from == PanelType.SHOP && to == PanelType.INFO) {
-			force1 = false;
+			showForce = false;
 		}
 		if (from == PanelType.GARAGE && to == PanelType.DEALER) {
 			showDelay = 0.6f;
-			force1 = false;			
+			showForce = false;			
 		}
 		if (from == PanelType.GARAGE && to == PanelType.SHOP) {
 			showDelay = 1;
@@ -335,15 +335,15 @@ public class PanelChanger : MonoBehaviour {
 			switch(to)
 			{
 			case PanelType.OPTIONS:
-				flag = "CloseAll";
+				hideFlag = "CloseAll";
 				break;
 			
 			case PanelType.SHOP:
-				flag = "CloseAll";
+				hideFlag = "CloseAll";
 				break;
 				
 			case PanelType.DEALER:
-				flag = "CloseAll";
+				hideFlag = "CloseAll";
 				break;
 			}
 		}
@@ -361,7 +361,7 @@ public class PanelChanger : MonoBehaviour {
 		}
 		if (to == PanelType.LOADING)
 		{
-			flag = "CloseAll";
+			hideFlag = "CloseAll";
 		}
 		// prevPanelType was just set to from, so this runs when leaving INFO.
 		if (prevPanelType == PanelType.INFO)
@@ -371,8 +371,8 @@ public class PanelChanger : MonoBehaviour {
 		
 		// Close runs first and therefore takes any pending dopDelay. The Open side does not get
 		// it.
-		Close(from, flag, force, hideDelay, hideAnimTime);
-		Open(to, flag1, force1, showDelay, showAnimTime);
+		Close(from, hideFlag, hideForce, hideDelay, hideAnimTime);
+		Open(to, showFlag, showForce, showDelay, showAnimTime);
 	}
 	
 	/// <summary>

@@ -22,12 +22,12 @@ public class ShopScroll : GUIExcludingPanel {
     /// </summary>
     protected override void Open() {
         base.Open();
-        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("ShopCollider")) {
-            obj.GetComponent<Collider>().enabled = true;
+        foreach (GameObject colliderObject in GameObject.FindGameObjectsWithTag("ShopCollider")) {
+            colliderObject.GetComponent<Collider>().enabled = true;
         }
 
-        foreach (Transform item in m_disabledCells) {
-            item.gameObject.SetActive(true);
+        foreach (Transform cell in m_disabledCells) {
+            cell.gameObject.SetActive(true);
         }
         m_disabledCells.Clear();
 
@@ -88,9 +88,9 @@ public class ShopScroll : GUIExcludingPanel {
         // pointing at the same children.
         for (int i = deleteList.Count - 1; i >= 0; i--)
         {
-            Transform item = table.children[deleteList[i]];
-            item.gameObject.SetActive(false);
-            m_disabledCells.Add(item);
+            Transform cell = table.children[deleteList[i]];
+            cell.gameObject.SetActive(false);
+            m_disabledCells.Add(cell);
         }
     }
 
@@ -102,9 +102,9 @@ public class ShopScroll : GUIExcludingPanel {
         base.Close();
 
 
-        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("ShopCollider"))
+        foreach (GameObject colliderObject in GameObject.FindGameObjectsWithTag("ShopCollider"))
         {
-            obj.GetComponent<Collider>().enabled = false;
+            colliderObject.GetComponent<Collider>().enabled = false;
         }
     }
 

@@ -69,8 +69,8 @@ public class MenuSwitcher
 	{
 		groups = new System.Collections.Generic.Dictionary<Groups, MenuGroupData>();
 		
-		System.Array ga = System.Enum.GetValues(typeof(Groups));
-		foreach(Groups g in ga)
+		System.Array groupValues = System.Enum.GetValues(typeof(Groups));
+		foreach(Groups g in groupValues)
 			groups.Add(g, new MenuGroupData());
 		
 		isInitiated = true;
@@ -101,9 +101,9 @@ public class MenuGroupData
 	/// </summary>
 	public bool isGroupTransitionalTime {
 		get { 
-			bool va = currentMenu == null ? false : currentMenu.IsTransitionalTime;
-			bool vb = previousMenu == null ? false : previousMenu.IsTransitionalTime;
-			return va || vb;
+			bool currentInTransition = currentMenu == null ? false : currentMenu.IsTransitionalTime;
+			bool previousInTransition = previousMenu == null ? false : previousMenu.IsTransitionalTime;
+			return currentInTransition || previousInTransition;
 		}
 	}
 
@@ -301,12 +301,12 @@ public class SwitchableMenu : MonoBehaviour
 	/// </summary>
 	MenuActivator GetActivator (Transform activatorTransform, MenuActivator.ActivatorTypes menuActivatorType)
 	{
-		MenuActivator[] ac = activatorTransform.GetComponentsInChildren<MenuActivator>(true);
-		if(DT.ObjectIsNull(this, ac, "MenuActivator[]", "activatorsInChildren", null)) return null;
+		MenuActivator[] activators = activatorTransform.GetComponentsInChildren<MenuActivator>(true);
+		if(DT.ObjectIsNull(this, activators, "MenuActivator[]", "activatorsInChildren", null)) return null;
 		
-		for(int k=0; k<ac.Length; k++) 
-			if(ac[k].typeAndTweenGroup == menuActivatorType) 
-				return ac[k];
+		for(int k=0; k<activators.Length; k++) 
+			if(activators[k].typeAndTweenGroup == menuActivatorType) 
+				return activators[k];
 		
 		DT.LogError(gameObject,
 			"Not found match activator of type '{0}' on transform '{1}'", menuActivatorType, activatorTransform);

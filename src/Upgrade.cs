@@ -283,13 +283,13 @@ public class Upgrade : GUIPanel {
         for (int i = 0; i < 6; i++) {
 
             // Relies on scene objects named "btn 1" to "btn 6", in the UpgradeParams field order.
-            GameObject pressedButton = GameObject.Find("btn " + (i + 1).ToString());
+            GameObject button = GameObject.Find("btn " + (i + 1).ToString());
 
-            Utils.getChildByName(pressedButton.transform, "Cost").GetComponent<UILabel>().text = "";
+            Utils.getChildByName(button.transform, "Cost").GetComponent<UILabel>().text = "";
 
-            Utils.getChildByName(pressedButton.transform, "level1").GetComponent<UISlicedSprite>().spriteName = GetUpgradesForCurrentCar().GetAll()[i] > 0 ? "upgrade_on" : "upgrade_off";
-            Utils.getChildByName(pressedButton.transform, "level2").GetComponent<UISlicedSprite>().spriteName = GetUpgradesForCurrentCar().GetAll()[i] > 1 ? "upgrade_on" : "upgrade_off";
-            Utils.getChildByName(pressedButton.transform, "level3").GetComponent<UISlicedSprite>().spriteName = GetUpgradesForCurrentCar().GetAll()[i] > 2 ? "upgrade_on" : "upgrade_off";
+            Utils.getChildByName(button.transform, "level1").GetComponent<UISlicedSprite>().spriteName = GetUpgradesForCurrentCar().GetAll()[i] > 0 ? "upgrade_on" : "upgrade_off";
+            Utils.getChildByName(button.transform, "level2").GetComponent<UISlicedSprite>().spriteName = GetUpgradesForCurrentCar().GetAll()[i] > 1 ? "upgrade_on" : "upgrade_off";
+            Utils.getChildByName(button.transform, "level3").GetComponent<UISlicedSprite>().spriteName = GetUpgradesForCurrentCar().GetAll()[i] > 2 ? "upgrade_on" : "upgrade_off";
 
             // Maxed upgrades keep the cost label empty.
             if (GetUpgradesForCurrentCar().GetAll()[i] == 3) {
@@ -298,9 +298,9 @@ public class Upgrade : GUIPanel {
 
             int price = (int) (ItemCost[GetUpgradesForCurrentCar().GetAll()[i]] * UserData.currentCarData.price);
 
-            Utils.getChildByName(pressedButton.transform, "Cost").GetComponent<UILabel>().text = "$" + price.ToString();
+            Utils.getChildByName(button.transform, "Cost").GetComponent<UILabel>().text = "$" + price.ToString();
 
-            Utils.getChildByName(pressedButton.transform, "Cost").GetComponent<UILabel>().color = price > UserData.playerMoney ? Utils.colorCashNotEnough : Utils.colorCashEnough;
+            Utils.getChildByName(button.transform, "Cost").GetComponent<UILabel>().color = price > UserData.playerMoney ? Utils.colorCashNotEnough : Utils.colorCashEnough;
         }
     }
 }

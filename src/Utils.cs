@@ -163,11 +163,11 @@ public class Utils:MonoBehaviour{
 		if (parent.name == name) {
 			return parent;
 		}
-		string[] str = name.Split('/');
+		string[] segments = name.Split('/');
 
 		foreach ( Transform child in parent.GetComponentsInChildren<Transform>() ) {
-			if (child.name == str[0]) {
-				if (str.Length == 1) {
+			if (child.name == segments[0]) {
+				if (segments.Length == 1) {
 					return child;
 				}
 				return FindTransform(child, name.Substring(name.IndexOf('/') + 1));
