@@ -186,11 +186,11 @@ using System.Collections.Generic;
 				GameObject.Find("Camera Race").GetComponent<CameraFollow>().controlType = controlType;
 			}
 			PlayerPrefs.SetInt(regkey_controlType, controlType);
-				// Control type 2 always needs auto acceleration.
+				// Screen-edge control always needs auto acceleration.
 				if(controlType == (int)VirtualJoystickRegion.ControlTypes.ScreenEdges && !autoACBox.isChecked)
 					autoACBox.isChecked = true;
-				// Any control type other than 0 turns camera control off, except during initial
-				// setup.
+				// Any control type other than the accelerometer turns camera control off, except
+				// during initial setup.
 				if(!isInitState && controlType != (int)VirtualJoystickRegion.ControlTypes.Accelerometer)
 					camControlBox.isChecked = false;
             PlayerPrefs.Save();
